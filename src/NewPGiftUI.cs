@@ -1,0 +1,86 @@
+using UnityEngine;
+
+public class NewPGiftUI : MonoBehaviour {
+	public GameObject newpGiftUI;
+	public TweenScale newpGiftScale;
+	private GameState preState;
+	public static NewPGiftUI newpGiftUIScript;
+	public GameObject libaoObj;
+	private bool bShowLiBao=true;
+	// Use this for initialization
+	void Start () {
+		newpGiftUI.SetActive (false);
+		newpGiftUIScript = this;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Polls until the gift flag is set, hides the gift icon once, then stops checking.
+		if(bShowLiBao){
+			if(PlayerRManager.player.bGift1){
+				bShowLiBao=false;
+				libaoObj.SetActive(false);
+			}
+		}
+	}
+	
+	public void ShowNewPGiftUI(bool bShow){
+		if(bShow){
+			if(PlayerRManager.player.bGift1){
+				return;
+			}
+			// Saved only when opening; closing restores whatever was saved last.
+			preState=GameR.gameState;
+			GameR.SetGameState(GameState.NEWPGIFT);
+			newpGiftUI.SetActive(true);
+			newpGiftScale.ResetToBeginning();
+			newpGiftScale.PlayForward();
+		}else{
+			GameR.SetGameState(preState);
+			newpGiftUI.SetActive(false);
+		}
+	}
+	
+	public void NewPGiftBtnResponse(){
+		string btn=BtnClick.btnname;
+		if("Close".Equals(btn)){
+			ShowNewPGiftUI(false);
+		}else if("Get".Equals(btn)){//领取
+		}
+	}
+	
+	public void getNewPGiftRet(){//领取回调
+		libaoObj.SetActive(false);
+		// Setting the flag keeps the window from opening again and the icon hidden.
+		PlayerRManager.player.setGift1(true);
+		
+			GameR.weaponManager.GetWeapon(10).setActive(true,false);
+			GameR.weaponManager.EquipeGun(10);
+			PlayerRManager.player.setCurSelectedGun(10);
+			PlayerRManager.player.setCoins(PlayerRManager.player.coins+5000);
+			PropR pr=GameR.propManager.getGrenade(0);
+			pr.setCount(pr.count+10,false);
+			GameR.propManager.setCurSelectedGrenade(0);
+			pr=GameR.propManager.getGlove(0);
+			pr.setCount(pr.count+5,false);
+			GameR.propManager.setCurSelectedGlove(0);
+			pr=GameR.propManager.getMedical();
+			pr.setCount(pr.count+10,false);
+			pr=GameR.propManager.getDecoy();
+			pr.setCount(pr.count+10,false);
+			ShowMessage.msg.showMsg("getGift1Success");
+			ShowNewPGiftUI(false);
+			GameR.SetGameState(preState);
+			
+			// Scene 0 is treated as the menu; any other scene refreshes the play display and
+			// switches to the granted gun.
+			if (Application.loadedLevel==0)
+			{
+				CommonUI.commonUIScript.UpdateCommon();
+			}
+			else{
+				PlayUI.playUIScript.updatePlayData();
+				GameR.weaponManager.SwitchWeapon(10);
+			}
+	}
+}
