@@ -34,6 +34,9 @@ public class GameR : MonoBehaviour {
 		public static bool bBackGameState=false;
 		public static GameManagerInterface gameManagerInterface=new GameManagerInterface();
 		public static AsyncOperation async;
+		public class STAGE {
+				public const GameState TUTORIAL=GameState.TUTORIAL;
+		}
 		public static void SetGameState(GameState gs)
 		{
 				gameState=gs;
@@ -47,6 +50,8 @@ public class GameR : MonoBehaviour {
 					return;
 				// The null checks keep a single instance of each manager, however many times Awake
 				// runs.
+				if(purchase==null)
+					purchase=new Purchase();
 				if(mapManager==null)
 					mapManager=new MapManagerR();
 				if(weaponManager==null)

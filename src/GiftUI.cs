@@ -67,6 +67,7 @@ public class GiftUI : MonoBehaviour {
 			GameR.SetGameState(preState);
 		}
 		else if ("Get".Equals(btnclick)) {
+			GameR.purchase.Pay("gift3", gameObject.name, "getGiftRet3");
 		}
 	}
 	

@@ -83,7 +83,8 @@ public class ModeManagerR
     /// <param name="gm">Gm.</param>
     public bool getModeActive(GameMode gm)
     {
-        // Reflects only the in-memory flags, which start false in each new instance.
+        // Reflects the in-memory flags, which initMode loads from the saved keys in each new
+        // instance.
         switch (gm)
         {
             case GameMode.KnifeMode:
@@ -157,6 +158,8 @@ public class ModeManagerR
 
     public void initMode()
     {
+        sniperModeActive = PreviewLabs.PlayerPrefs.GetBool(ModeActive + GameMode.SniperMode, false);
+        knifeModeActive = PreviewLabs.PlayerPrefs.GetBool(ModeActive + GameMode.KnifeMode, false);
     }
     /// <summary>
     /// Gets the bomb break mode level by map.

@@ -46,6 +46,7 @@ public class NewPGiftUI : MonoBehaviour {
 		if("Close".Equals(btn)){
 			ShowNewPGiftUI(false);
 		}else if("Get".Equals(btn)){//领取
+			GameR.purchase.Pay("newpgift",gameObject.name,"getNewPGiftRet");
 		}
 	}
 	

@@ -540,6 +540,18 @@ public class PlayUI : MonoBehaviour
     
     public void ShowTjWeapon()
     {
+        // The first gun not yet owned; the button hides once every gun is.
+        for(curTjWeapon = 0; curTjWeapon < 11; curTjWeapon++)
+        {
+            WeaponR w = GameR.weaponManager.GetWeapon(curTjWeapon);
+            if(!w.active)
+            {
+                tjWpSprite.transform.parent.gameObject.SetActive(true);
+                tjWpSprite.spriteName = w.spriteName;
+                return;
+            }
+        }
+        tjWpSprite.transform.parent.gameObject.SetActive(false);
     }
     
     public void ShowPlay(bool bShow)

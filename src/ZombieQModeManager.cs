@@ -152,7 +152,7 @@ public class ZombieQModeManager : MonoBehaviour {
 			gangster.SetPlayerTag("Player");
 			gangster.SetTowardTag("TowardTo");
 			gangster.SetZType(ZType.Zombie1);
-			gangster.SetZmb(ZMB.MediumBoss);
+			gangster.SetZmb(ZMB.Zombie);
 			NumericalFactory.EquipZombieNumerical(gangster);
 			gangster.ChangeRoleState(RoleState.FindingPlayer);
 			zombiesList.Add(gangster);
@@ -180,7 +180,7 @@ public class ZombieQModeManager : MonoBehaviour {
 				gangster.SetPlayerTag("Player");
 				gangster.SetTowardTag("TowardTo");
 				gangster.SetZType(ZType.Zombie2);
-				gangster.SetZmb(ZMB.Zombie);
+				gangster.SetZmb(ZMB.MediumBoss);
 				NumericalFactory.EquipZombieNumerical(gangster);
 				gangster.ChangeRoleState(RoleState.FindingPlayer);
 				zombiesList.Add(gangster);

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// On the FOV slider: while it is pressed the joystick ignores touches.
+/// </summary>
+public class CameraSliderClick : MonoBehaviour {
+	public static bool bClickCameraSlider = false;
+
+	void OnPress (bool isPressed) {
+		bClickCameraSlider = isPressed;
+	}
+}

@@ -1,0 +1,9 @@
+public enum GameMode {
+	BreakBomb,
+	HostageRescue,
+	ZombieMode,
+	CompetitiveMode,
+	SniperMode,
+	KnifeMode,
+	EliteMode
+}

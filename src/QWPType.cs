@@ -1,0 +1,7 @@
+public enum QWPType {
+	RIFLE,
+	PISTOL,
+	SHOTGUN,
+	SNIPERWP,
+	GRENADE
+}

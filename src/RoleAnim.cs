@@ -1,0 +1,8 @@
+public enum RoleAnim {
+	IdleAnim,
+	WalkAnim,
+	RunAnim,
+	ShootAnim,
+	HitedAnim,
+	DieAnim
+}

@@ -1,0 +1,68 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Tests begin behind the integrity check: they make what GameR.Awake makes after it.
+/// </summary>
+public static class Behind
+{
+	static readonly string dir = Path.Combine(Path.GetTempPath(), "gametests");
+
+	public static void Start(bool freshProfile)
+	{
+		Engine.Reset();
+		Engine.Rethrow = true;
+		Application.persistentDataPath = dir;
+		if (freshProfile && Directory.Exists(dir))
+			Directory.Delete(dir, true);
+		Directory.CreateDirectory(dir);
+		GameR.mapManager = null;
+		GameR.weaponManager = null;
+		GameR.propManager = null;
+		GameR.modeManager = null;
+		GameR.gameManager = null;
+		GameR.gameState = GameState.MODE;
+		PlayerRManager.player = null;
+		PlayerRManager.playerRManager = null;
+		GameR.purchase = new Purchase();
+		GameR.mapManager = new MapManagerR();
+		GameR.weaponManager = new WeaponManagerR();
+		GameR.propManager = new PropManagerR();
+		GameR.modeManager = new ModeManagerR();
+		GameR.gameManager = new GameManagerR();
+		GameR.sensitivityValue = PreviewLabs.PlayerPrefs.GetFloat(GameR.sensitivityStr, 0.3f);
+		GameR.smoothSpeed = PreviewLabs.PlayerPrefs.GetFloat(GameR.smoothSpeedStr, 0.5f);
+		PlayerRManager.player = new PlayerR();
+		Scenes.Register();
+	}
+
+	static void Load(string scene)
+	{
+		Engine.LoadScene(scene);
+		GameR.gameSoundRes = GameObject.FindGameObjectWithTag("Games").GetComponent<GameSoundResR>();
+		Engine.Step();
+	}
+
+	public static void Menu()
+	{
+		Start(true);
+		Load("menu");
+	}
+
+	public static void Round(int map, GameMode mode)
+	{
+		Start(true);
+		GameR.mapManager.SetCurMapIndex(map);
+		GameR.modeManager.setCurMode(mode);
+		Load("map" + map);
+		Engine.Run(3);
+	}
+
+	public static void Click(string name)
+	{
+		Engine.Click(GameObject.Find(name));
+	}
+}
