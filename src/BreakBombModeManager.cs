@@ -26,8 +26,6 @@ public class BreakBombModeManager : MonoBehaviour {
 	}
 
 	public void CreateQGangsters(){
-		GameR.gameManager.ClearAll();
-		GangsterQModeManager.Clear("Bomb");
 		gangstersCount = NumericalBreakBombModeManager.getGangstersCount(curSelectLevel);
 		needBreakBombCount = NumericalBreakBombModeManager.getNeedBreakBombCount(curSelectLevel);
 		timeLimit = NumericalBreakBombModeManager.getTimeLimit(curSelectLevel);

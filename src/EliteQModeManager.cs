@@ -12,10 +12,10 @@ public class EliteQModeManager : MonoBehaviour {
 
 	public static int killedCount;
 	public static int headshots;
-	public static int curWave;
 
 	public static EliteQModeManager eliteQModeManager;
 
+	int curWave;
 	ArrayList roles = new ArrayList();
 
 	void Awake(){

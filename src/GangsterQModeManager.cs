@@ -22,7 +22,6 @@ public class GangsterQModeManager : MonoBehaviour {
 	}
 
 	public void CreateQGangsters(){
-		GameR.gameManager.ClearAll();
 		if(eCount < 2) eCount = 2;
 		gangstersCount = eCount;
 		killedCount = 0;
@@ -75,12 +74,5 @@ public class GangsterQModeManager : MonoBehaviour {
 		t.SetTowardTag("TowardTo");
 		t.ChangeRoleState(RoleState.FindingPlayer);
 		return t;
-	}
-
-	/// <summary>
-	/// Removes what an earlier round left with this tag (bombs, hostages).
-	/// </summary>
-	public static void Clear(string tag){
-		foreach(GameObject o in GameObject.FindGameObjectsWithTag(tag)) Destroy(o);
 	}
 }

@@ -26,8 +26,6 @@ public class HostageRescueModeManager : MonoBehaviour {
 	}
 
 	public void CreateQGangsters(){
-		GameR.gameManager.ClearAll();
-		GangsterQModeManager.Clear("Hostage");
 		gangstersCount = NumericalHostageRescueModeManager.getGangstersCount(curSelectLevel);
 		needRescueHostageCount = NumericalHostageRescueModeManager.getNeedRescueHostageCount(curSelectLevel);
 		timeLimit = NumericalHostageRescueModeManager.getTimeLimit(gangstersCount);

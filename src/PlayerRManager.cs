@@ -79,12 +79,10 @@ public class PlayerRManager : MonoBehaviour {
 			else if(bWalk) locomotion.DoWalkIdle(1f);
 			else locomotion.DoIdle(1f);
 		}
-		if(ARPGFollowCameraController.arpgfcc && ARPGFollowCameraController2.arpgfcc) {
-			if(bSight)
-				ARPGFollowCameraController.arpgfcc.MaxStartingDistance();
-			else
-				ARPGFollowCameraController.arpgfcc.MinStartingDistance();
-		}
+		if(bSight)
+			ARPGFollowCameraController.arpgfcc.MaxStartingDistance();
+		else
+			ARPGFollowCameraController.arpgfcc.MinStartingDistance();
 		if(bJump) {
 			float t = (Time.time - jumpTime) / 0.6f;
 			Vector3 p = transform.position;
@@ -95,8 +93,7 @@ public class PlayerRManager : MonoBehaviour {
 	}
 
 	void LateUpdate () {
-		if(ShakeCamera.shakeCameraScript)
-			ShakeCamera.shakeCameraScript.CameraShake();
+		ShakeCamera.shakeCameraScript.CameraShake();
 	}
 
 	void Move () {
@@ -271,6 +268,7 @@ public class PlayerRManager : MonoBehaviour {
 		bReload = false;
 		bShooting = false;
 		bCanShoot = true;
+		locomotion.bShooted = false;
 		gunObject.SendMessage("draw", SendMessageOptions.DontRequireReceiver);
 		PlayUI.playUIScript.updatePlayData();
 	}

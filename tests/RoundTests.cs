@@ -156,7 +156,9 @@ public class RoundTests
 		Behind.Click("Decoy");
 		Assert.Equal(GameStringR.eCooling, Text("Msg"));
 		Assert.Equal(2, props.getDecoy().count);
-		Engine.RunSeconds(10.1f);
+		// It goes after its live time.
+		Egg.liveTime = 1;
+		Engine.RunSeconds(1.1f);
 		Assert.False(Egg.bHasEgg);
 
 		// The grenade: thrown ahead, its blast hits the gangster there.
@@ -235,6 +237,7 @@ public class RoundTests
 		Assert.Equal(GameR.fovmin, Camera.mainCamera.fov);
 		Behind.Click("Zoom");
 		Assert.False(Shown("CameraFov"));
+		Assert.False(CameraSliderClick.bClickCameraSlider);
 		Assert.Equal(60f, Camera.mainCamera.fov);
 
 		// The recommended weapon: the first not owned, bought and switched to.
@@ -252,5 +255,178 @@ public class RoundTests
 		Assert.Equal(GameState.NEWPGIFT, GameR.gameState);
 		Behind.Click("Close");
 		Assert.Equal(GameState.GAMEPLAY, GameR.gameState);
+	}
+
+	[Fact]
+	public void Job16_CrosshairSpreadsMovingOrFiringAndClosesAtRest()
+	{
+		Behind.Round(1, GameMode.CompetitiveMode);
+		GUITexture up = GameObject.Find("ArmUp").GetComponent<GUITexture>();
+		GUITexture left = GameObject.Find("ArmLeft").GetComponent<GUITexture>();
+		float y = up.pixelInset.y, x = left.pixelInset.x;
+		Touch(100, TouchPhase.Began);
+		Touch(160, TouchPhase.Moved);
+		Engine.Run(10);
+		Assert.True(up.pixelInset.y > y + 10);
+		Assert.True(left.pixelInset.x < x - 10);
+		Touch(160, TouchPhase.Ended);
+		Input.ClearTouches();
+		Engine.Run(30);
+		Assert.True(up.pixelInset.y < y + 1);
+		Fire(10);
+		Assert.True(up.pixelInset.y > y + 10);
+		Engine.Run(30);
+		Assert.True(up.pixelInset.y < y + 1);
+	}
+
+	[Fact]
+	public void Job17_CamerasTrailZoomKickAndRoll()
+	{
+		Behind.Round(1, GameMode.CompetitiveMode);
+		Engine.Run(5);
+		Transform cam = Camera.mainCamera.transform, pl = M.transform;
+		Transform follow = ARPGFollowCameraController.arpgfcc.transform;
+		Assert.True(cam.position.z < pl.position.z - 8);
+		Touch(100, TouchPhase.Began);
+		Touch(160, TouchPhase.Moved);
+		Engine.Run(10);
+		Assert.True(cam.position.z < pl.position.z - 8);
+		Assert.True(cam.position.z > -8);
+		Touch(160, TouchPhase.Ended);
+		Input.ClearTouches();
+
+		Behind.Click("Zoom");
+		Engine.Run(30);
+		Assert.True(ARPGFollowCameraController.arpgfcc.startingDistance < 2.5f);
+		Assert.True(ARPGFollowCameraController2.arpgfcc.startingDistance < 2.5f);
+		Behind.Click("Zoom");
+		Engine.Run(60);
+		Assert.True(ARPGFollowCameraController.arpgfcc.startingDistance > 9.5f);
+
+		// A shot kicks the view up, then it settles.
+		float rest = cam.eulerAngles.x - follow.eulerAngles.x;
+		GameObject b = GameObject.Find("FireBtn");
+		Engine.Press(b, true);
+		Engine.Step();
+		Assert.True(cam.eulerAngles.x - follow.eulerAngles.x < rest - 1);
+		Engine.Press(b, false);
+		Engine.Run(30);
+		Assert.True(Mathf.Abs(cam.eulerAngles.x - follow.eulerAngles.x - rest) < 0.5f);
+
+		// Death rolls the view.
+		M.ApplyDamage(150);
+		Engine.Run(2);
+		Assert.True(cam.eulerAngles.z > 5);
+	}
+
+	[Fact]
+	public void Job18_PlayerAndGunAnimation()
+	{
+		Behind.Round(1, GameMode.CompetitiveMode);
+		Assert.True(State(0, "Base Layer.Idle"));
+		Touch(100, TouchPhase.Began);
+		Touch(160, TouchPhase.Moved);
+		Assert.True(State(0, "Base Layer.Run"));
+		Assert.True(State(1, "New Layer.Idle"));
+		GameObject b = GameObject.Find("FireBtn");
+		Engine.Press(b, true);
+		Engine.Step();
+		Assert.True(State(1, "New Layer.Shoot"));
+		Engine.Press(b, false);
+		Touch(160, TouchPhase.Ended);
+		Input.ClearTouches();
+		Engine.Run(2);
+		Assert.True(State(0, "Base Layer.Idle"));
+
+		// A reload plays on body and gun, and gives shooting back filled.
+		W.setBullets(1, false);
+		Behind.Click("ReloadBtn");
+		Engine.Step();
+		Assert.True(State(0, "Base Layer.Reload"));
+		Assert.True(M.gunObject.animation.IsPlaying("reload"));
+		Engine.RunSeconds(1.6f);
+		Assert.Equal(25, W.bullets);
+		Assert.True(State(0, "Base Layer.Idle"));
+
+		// A sniper shot: shoot, then insert, then idle, and only then the next shot.
+		GameR.weaponManager.GetWeapon(7).setActive(true, false);
+		GameR.weaponManager.EquipeGun(7);
+		Behind.Click("SwitchBtn");
+		Assert.Equal(7, P.curSelectedGun);
+		Engine.Run(20);
+		Engine.Press(b, true);
+		Engine.Step();
+		Assert.Equal(9, W.bullets);
+		Assert.True(M.gunObject.animation.IsPlaying("shoot1"));
+		Assert.True(State(0, "Base Layer.Shoot"));
+		Engine.Run(20);
+		Engine.Press(b, false);
+		Assert.True(State(0, "Base Layer.Insert"));
+		Assert.Equal(9, W.bullets);
+		Engine.Run(25);
+		Assert.True(State(0, "Base Layer.Idle"));
+		Fire(1);
+		Assert.Equal(8, W.bullets);
+	}
+
+	[Fact]
+	public void Job22_PauseAndResultScreens()
+	{
+		Behind.Round(1, GameMode.CompetitiveMode);
+		Behind.Click("Pause");
+		Assert.Equal(GameState.PAUSE, GameR.gameState);
+		float t = Time.time;
+		Engine.Run(5);
+		Assert.Equal(t, Time.time);
+		Behind.Click("Resume");
+		Assert.Equal(GameState.GAMEPLAY, GameR.gameState);
+		Assert.False(Shown("Pause Panel"));
+
+		// Won: every gangster down.
+		foreach (GameObject g in GameObject.FindGameObjectsWithTag("Gangsters"))
+			for (int i = 0; i < 3; i++)
+				g.GetComponent<Terrorist>().OnHit(true);
+		Engine.RunSeconds(1.1f);
+		Assert.Equal(GameState.GAMEOVER, GameR.gameState);
+		Assert.True(Shown("Won"));
+		Assert.False(Shown("Play"));
+		int coins = NumericalCompetitiveModeManager.rewardCoins(2, 2, GangsterQModeManager.ai);
+		Assert.Equal("+" + coins, Text("RoundCoins"));
+		Assert.Equal(15000 + coins, P.coins);
+		P.getCTJ(1);
+		Assert.Equal(1, P.CWin);
+		Assert.Equal(2, P.killCount);
+		Assert.Equal(1, GameR.gameManager.ydcount);
+		Behind.Click("Again");
+		Engine.Step();
+		Assert.Equal(GameState.GAMEPLAY, GameR.gameState);
+		Assert.False(Shown("Over Panel"));
+
+		// Lost: the player falls.
+		M.ApplyDamage(150);
+		Assert.True(Shown("Lost"));
+		Assert.False(Shown("Next"));
+		P.getCTJ(1);
+		Assert.Equal(1, P.CLost);
+		Behind.Click("OverMenu");
+		Engine.Step();
+		Assert.Equal(0, Application.loadedLevel);
+
+		// A won zombie level unlocks the next with stars; Next plays it.
+		ZombieQModeManager.curSelectLevel = 1;
+		Behind.Round(1, GameMode.ZombieMode);
+		ZombieQModeManager.zombieQModeManager.ShowGameOverDelay();
+		Assert.Equal(2, GameR.modeManager.getZombieModeLevel(0));
+		Assert.Equal(3, GameR.modeManager.getStars(GameMode.ZombieMode, 0, 1));
+		Behind.Click("Next");
+		Engine.Run(2);
+		Assert.Equal("L2", Text("CurLevel"));
+		ZombieQModeManager.curSelectLevel = 1;
+
+		Behind.Click("Pause");
+		Behind.Click("BackMenu");
+		Engine.Step();
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1f, Time.timeScale);
 	}
 }
