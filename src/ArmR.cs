@@ -97,35 +97,26 @@ public class ArmR : MonoBehaviour {
 		
 	}
 	public void EnlargeArms(){
-		// Arms 0 and 2 go out the positive way, 1 and 3 the negative way.
-		float t = lsTime * Time.deltaTime;
-		for(int i = 0; i < 4; i++){
-			Rect r = arms[i].pixelInset;
-			float target = preArmsPos[i] + (i % 2 == 0 ? lSize : -lSize);
-			if(i < 2) r.y = Mathf.Lerp(r.y, target, t);
-			else r.x = Mathf.Lerp(r.x, target, t);
-			arms[i].pixelInset = r;
-		}
+		MoveArms(lSize);
 	}
 	
 	private void SmallArms2(){
-		float t = lsTime * Time.deltaTime;
-		for(int i = 0; i < 4; i++){
-			Rect r = arms[i].pixelInset;
-			float target = preArmsPos[i] + (i % 2 == 0 ? lsSize : -lsSize);
-			if(i < 2) r.y = Mathf.Lerp(r.y, target, t);
-			else r.x = Mathf.Lerp(r.x, target, t);
-			arms[i].pixelInset = r;
-		}
+		MoveArms(lsSize);
 	}
 	
 	public void SmallArms(){
-		// Back to the rest positions.
+		MoveArms(0);
+	}
+
+	// Eases the arms at lsTime toward size away from their rest positions: arms 0 and 2 the
+	// positive way, 1 and 3 the negative way.
+	void MoveArms(float size){
 		float t = lsTime * Time.deltaTime;
 		for(int i = 0; i < 4; i++){
 			Rect r = arms[i].pixelInset;
-			if(i < 2) r.y = Mathf.Lerp(r.y, preArmsPos[i], t);
-			else r.x = Mathf.Lerp(r.x, preArmsPos[i], t);
+			float target = preArmsPos[i] + (i % 2 == 0 ? size : -size);
+			if(i < 2) r.y = Mathf.Lerp(r.y, target, t);
+			else r.x = Mathf.Lerp(r.x, target, t);
 			arms[i].pixelInset = r;
 		}
 	}

@@ -112,16 +112,18 @@ public abstract class RoleImp : MonoBehaviour, RoleI {
 		if(curAnim != null && callback != null && roleState != RoleState.Die) callback(curAnim);
 	}
 
-	protected virtual void PlayIdleAi(){}
-	protected virtual void PlayHideAi(){}
-	protected virtual void PlayReadyFightAi(){}
-	protected virtual void PlayFightingAi(){}
-	protected virtual void PlayFindingPlayerAi(){}
-	protected virtual void PlayRandomWalkAi(){}
-	protected virtual void PlayFindingEggAi(){}
-	protected virtual void PlayFightingEggAi(){}
-	protected virtual void PlayFindingDestroyAi(){}
-	protected virtual void PlayFightingDestroyAi(){}
+	// A state a role does not handle sends it after the player; one that does not handle the chase
+	// walks to its destination.
+	protected virtual void PlayIdleAi(){ ChangeRoleState(RoleState.FindingPlayer); }
+	protected virtual void PlayHideAi(){ ChangeRoleState(RoleState.FindingPlayer); }
+	protected virtual void PlayReadyFightAi(){ ChangeRoleState(RoleState.FindingPlayer); }
+	protected virtual void PlayFightingAi(){ ChangeRoleState(RoleState.FindingPlayer); }
+	protected virtual void PlayFindingPlayerAi(){ man.SetDestination(playerObj.position); }
+	protected virtual void PlayRandomWalkAi(){ ChangeRoleState(RoleState.FindingPlayer); }
+	protected virtual void PlayFindingEggAi(){ ChangeRoleState(RoleState.FindingPlayer); }
+	protected virtual void PlayFightingEggAi(){ ChangeRoleState(RoleState.FindingPlayer); }
+	protected virtual void PlayFindingDestroyAi(){ ChangeRoleState(RoleState.FindingPlayer); }
+	protected virtual void PlayFightingDestroyAi(){ ChangeRoleState(RoleState.FindingPlayer); }
 
 	/// <summary>
 	/// A shot or a blast reaching this role.

@@ -9,7 +9,7 @@ using Xunit;
 /// </summary>
 public static class Behind
 {
-	static readonly string dir = Path.Combine(Path.GetTempPath(), "gametests");
+	static readonly string dir = Path.Combine(Path.GetTempPath(), "gametests" + System.Environment.ProcessId);
 
 	public static void Start(bool freshProfile)
 	{
@@ -24,7 +24,14 @@ public static class Behind
 		GameR.propManager = null;
 		GameR.modeManager = null;
 		GameR.gameManager = null;
+		// What a new process starts with.
 		GameR.gameState = GameState.MODE;
+		GameR.bSound = true;
+		Egg.bHasEgg = false;
+		PlayUI.gStartCoolTime = -100;
+		GangsterQModeManager.eCount = 2;
+		GangsterQModeManager.ai = 10;
+		ZombieQModeManager.curSelectLevel = BreakBombModeManager.curSelectLevel = HostageRescueModeManager.curSelectLevel = 1;
 		PlayerRManager.player = null;
 		PlayerRManager.playerRManager = null;
 		GameR.purchase = new Purchase();
@@ -52,9 +59,12 @@ public static class Behind
 		Load("menu");
 	}
 
-	public static void Round(int map, GameMode mode)
+	// setup runs after the new start, before the map scene loads.
+	public static void Round(int map, GameMode mode, System.Action setup = null)
 	{
 		Start(true);
+		if (setup != null)
+			setup();
 		GameR.mapManager.SetCurMapIndex(map);
 		GameR.modeManager.setCurMode(mode);
 		Load("map" + map);

@@ -203,7 +203,6 @@ public class MenuTests
 		Click("Level1");
 		Assert.Equal(1, ZombieQModeManager.curSelectLevel);
 
-		GangsterQModeManager.eCount = 2;
 		Click("01CompetitiveBtn");
 		Assert.True(S.gangsterAndAiSet.gameObject.activeSelf);
 		Assert.False(S.level.gameObject.activeSelf);

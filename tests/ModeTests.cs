@@ -20,10 +20,10 @@ public class ModeTests
 		return l;
 	}
 
-	static void Round(int map, GameMode mode)
+	static void Round(int map, GameMode mode, System.Action setup = null)
 	{
 		Random.seed = 5;
-		Behind.Round(map, mode);
+		Behind.Round(map, mode, setup);
 	}
 
 	// The role's head (or body) put on the crosshair's ray, 8 units out, until the player's held
@@ -88,7 +88,6 @@ public class ModeTests
 	[Fact]
 	public void Job10_ZombieRoundWavesChaseHitAndDieThenLevelAndStarsShowOnTheGrid()
 	{
-		ZombieQModeManager.curSelectLevel = 1;
 		Round(1, GameMode.ZombieMode);
 		// Level 1: one zombie, then one medium boss.
 		List<RoleImp> z = Roles("Zombie");
@@ -134,9 +133,7 @@ public class ModeTests
 		GameMode[] modes = { GameMode.CompetitiveMode, GameMode.SniperMode, GameMode.KnifeMode };
 		foreach (GameMode mode in modes)
 		{
-			GangsterQModeManager.eCount = 3;
-			GangsterQModeManager.ai = 40;
-			Round(1, mode);
+			Round(1, mode, delegate { GangsterQModeManager.eCount = 3; GangsterQModeManager.ai = 40; });
 			List<RoleImp> g = Roles("Gangsters");
 			Assert.Equal(3, g.Count);
 			Assert.Equal(40f, g[0].roleAi);
@@ -174,7 +171,6 @@ public class ModeTests
 	[Fact]
 	public void Job12_BreakBombGangstersAndABombStandingAtItDefusesItAndWins()
 	{
-		BreakBombModeManager.curSelectLevel = 1;
 		Round(1, GameMode.BreakBomb);
 		Assert.Equal(4, Roles("Gangsters").Count);
 		GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb");
@@ -215,8 +211,7 @@ public class ModeTests
 	[Fact]
 	public void Job13_HostageRescueGangstersAndHostagesEachRescueCountsAllRescuedWins()
 	{
-		HostageRescueModeManager.curSelectLevel = 2;
-		Round(1, GameMode.HostageRescue);
+		Round(1, GameMode.HostageRescue, delegate { HostageRescueModeManager.curSelectLevel = 2; });
 		// Level 2: three gangsters and two hostages, 60 s.
 		Assert.Equal(3, Roles("Gangsters").Count);
 		GameObject[] hostages = GameObject.FindGameObjectsWithTag("Hostage");
@@ -268,8 +263,7 @@ public class ModeTests
 	[Fact]
 	public void ZombieWavesComeInOrderZombiesThenMediumBossesThenABossWithTheirOwnNumbers()
 	{
-		ZombieQModeManager.curSelectLevel = 3;
-		Round(1, GameMode.ZombieMode);
+		Round(1, GameMode.ZombieMode, delegate { ZombieQModeManager.curSelectLevel = 3; });
 		// Level 3: 3 zombies, 3 medium bosses, 1 boss; 20 s an enemy.
 		Assert.Equal(140f, ZombieQModeManager.timeLimit);
 		ZMB[] kinds = { ZMB.Zombie, ZMB.MediumBoss, ZMB.Boss };
@@ -307,7 +301,6 @@ public class ModeTests
 		float[] limits = { 40, 80, 60 };
 		for (int i = 0; i < modes.Length; i++)
 		{
-			ZombieQModeManager.curSelectLevel = BreakBombModeManager.curSelectLevel = HostageRescueModeManager.curSelectLevel = 1;
 			Round(1, modes[i]);
 			foreach (RoleImp r in Roles(i == 0 ? "Zombie" : "Gangsters"))
 			{
@@ -327,7 +320,6 @@ public class ModeTests
 	[Fact]
 	public void RoundsAreLostWhenThePlayerFallsAndTheLossIsCounted()
 	{
-		GangsterQModeManager.eCount = 2;
 		Round(1, GameMode.CompetitiveMode);
 		Shoot(Roles("Gangsters")[0], false);
 		P.setBlood(5);
@@ -338,7 +330,6 @@ public class ModeTests
 		P.getCTJ(1);
 		Assert.Equal(new int[] { 0, 1, 1 }, new int[] { P.CWin, P.CLost, P.CKills });
 
-		ZombieQModeManager.curSelectLevel = 1;
 		Round(1, GameMode.ZombieMode);
 		P.setBlood(1);
 		RunUntil(Over, 15);

@@ -73,7 +73,6 @@ public class RoundTests
 		Assert.Equal("0/2", Text("KillCount"));
 		Assert.Equal("skybox1", RenderSettings.skybox.name);
 
-		ZombieQModeManager.curSelectLevel = 1;
 		Behind.Round(1, GameMode.ZombieMode);
 		Assert.Equal("Need Kill 2 Zombie.", Text("Msg"));
 		Assert.Single(GameObject.FindGameObjectsWithTag("Zombie"));
@@ -413,7 +412,6 @@ public class RoundTests
 		Assert.Equal(0, Application.loadedLevel);
 
 		// A won zombie level unlocks the next with stars; Next plays it.
-		ZombieQModeManager.curSelectLevel = 1;
 		Behind.Round(1, GameMode.ZombieMode);
 		ZombieQModeManager.zombieQModeManager.ShowGameOverDelay();
 		Assert.Equal(2, GameR.modeManager.getZombieModeLevel(0));
@@ -421,7 +419,6 @@ public class RoundTests
 		Behind.Click("Next");
 		Engine.Run(2);
 		Assert.Equal("L2", Text("CurLevel"));
-		ZombieQModeManager.curSelectLevel = 1;
 
 		Behind.Click("Pause");
 		Behind.Click("BackMenu");
