@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A prop: count and active are saved under "Prop." keys. Power is the cooldown in seconds for
+/// A prop: its count is saved under a "Prop." key. Power is the cooldown in seconds for
 /// decoys and grenades, the arm size for gloves.
 /// </summary>
 public class PropR {
@@ -9,7 +9,6 @@ public class PropR {
 	public int count;
 	public int price;
 	public float power;
-	public bool active;
 	public GameObject pref;
 
 	public PropR(string key, int count, int price, float power) {
@@ -17,7 +16,6 @@ public class PropR {
 		this.price = price;
 		this.power = power;
 		this.count = PreviewLabs.PlayerPrefs.GetInt("Prop.count" + key, count);
-		active = PreviewLabs.PlayerPrefs.GetBool("Prop.active" + key, true);
 	}
 
 	public int getCount() {
@@ -35,12 +33,6 @@ public class PropR {
 	public void setCount(int c, bool bFlush) {
 		count = c;
 		PreviewLabs.PlayerPrefs.SetInt("Prop.count" + key, c);
-		if (bFlush) PreviewLabs.PlayerPrefs.Flush();
-	}
-
-	public void setActive(bool b, bool bFlush) {
-		active = b;
-		PreviewLabs.PlayerPrefs.SetBool("Prop.active" + key, b);
 		if (bFlush) PreviewLabs.PlayerPrefs.Flush();
 	}
 }

@@ -269,10 +269,8 @@ namespace UnityEngine
 				layers[i].time = 0;
 			}
 		}
-		public int GetInteger(int id) { int v; ints.TryGetValue(id, out v); return v; }
 		public void SetFloat(int id, float value) { floats[id] = value; }
 		public void SetLayerWeight(int layer, float weight) { L(layer).weight = weight; }
-		public float GetLayerWeight(int layer) { return L(layer).weight; }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
 		{
 			Layer l = L(layer);

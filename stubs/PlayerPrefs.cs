@@ -65,7 +65,5 @@ namespace PreviewLabs
 		public static void SetFloat(string key, float value) { T[key] = value; }
 		public static void SetBool(string key, bool value) { T[key] = value; }
 		public static void SetString(string key, string value) { T[key] = value; }
-		public static bool HasKey(string key) { return T.ContainsKey(key); }
-		public static void DeleteAll() { T.Clear(); }
 	}
 }

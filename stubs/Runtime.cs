@@ -23,9 +23,7 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
 	}
 
@@ -52,7 +50,6 @@ namespace UnityEngine
 
 		public static bool GetKey(KeyCode k) { return keys.Contains(k); }
 		public static bool GetKeyDown(KeyCode k) { return keysDown.Contains(k); }
-		public static bool GetMouseButton(int b) { return buttons[b]; }
 		public static bool GetMouseButtonDown(int b) { return buttonsDown[b]; }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int i) { return touchList[i]; }

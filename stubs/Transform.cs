@@ -55,8 +55,6 @@ namespace UnityEngine
 				rotation = wr;
 			}
 		}
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 		public Transform Find(string path)
 		{
