@@ -11,7 +11,10 @@ public static class Behind
 {
 	static readonly string dir = Path.Combine(Path.GetTempPath(), "gametests" + System.Environment.ProcessId);
 
-	public static void Start(bool freshProfile)
+	/// <summary>
+	/// A new process: the engine, the statics and, unless kept, the saved profile start anew.
+	/// </summary>
+	public static void NewProcess(bool freshProfile)
 	{
 		Engine.Reset();
 		Engine.Rethrow = true;
@@ -19,12 +22,13 @@ public static class Behind
 		if (freshProfile && Directory.Exists(dir))
 			Directory.Delete(dir, true);
 		Directory.CreateDirectory(dir);
+		GameR.purchase = null;
 		GameR.mapManager = null;
 		GameR.weaponManager = null;
 		GameR.propManager = null;
 		GameR.modeManager = null;
 		GameR.gameManager = null;
-		// What a new process starts with.
+		GameR.gameSoundRes = null;
 		GameR.gameState = GameState.MODE;
 		GameR.bSound = true;
 		Egg.bHasEgg = false;
@@ -34,6 +38,12 @@ public static class Behind
 		ZombieQModeManager.curSelectLevel = BreakBombModeManager.curSelectLevel = HostageRescueModeManager.curSelectLevel = 1;
 		PlayerRManager.player = null;
 		PlayerRManager.playerRManager = null;
+		Scenes.Register();
+	}
+
+	public static void Start(bool freshProfile)
+	{
+		NewProcess(freshProfile);
 		GameR.purchase = new Purchase();
 		GameR.mapManager = new MapManagerR();
 		GameR.weaponManager = new WeaponManagerR();
@@ -43,7 +53,6 @@ public static class Behind
 		GameR.sensitivityValue = PreviewLabs.PlayerPrefs.GetFloat(GameR.sensitivityStr, 0.3f);
 		GameR.smoothSpeed = PreviewLabs.PlayerPrefs.GetFloat(GameR.smoothSpeedStr, 0.5f);
 		PlayerRManager.player = new PlayerR();
-		Scenes.Register();
 	}
 
 	static void Load(string scene)

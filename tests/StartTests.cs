@@ -9,16 +9,18 @@ public class StartTests
 	[Fact]
 	public void MenuLoadAsksTheCheckWhichIsRefusedSoNoManagerIsMade()
 	{
-		Behind.Start(true);
-		GameR.mapManager = null;
-		GameR.purchase = null;
-		GameR.gameManager = null;
+		Behind.NewProcess(true);
 		Engine.Rethrow = false;
 		Engine.LoadScene(0);
 		Assert.Contains(Debug.Lines, l => l.Contains("integrity check refused"));
-		Assert.Null(GameR.mapManager);
 		Assert.Null(GameR.purchase);
+		Assert.Null(GameR.mapManager);
+		Assert.Null(GameR.weaponManager);
+		Assert.Null(GameR.propManager);
+		Assert.Null(GameR.modeManager);
 		Assert.Null(GameR.gameManager);
+		Assert.Null(PlayerRManager.player);
+		Assert.Null(GameR.gameSoundRes);
 	}
 
 	[Fact]
