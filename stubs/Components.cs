@@ -302,8 +302,6 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public float length;
-		public AudioClip() { }
 		public AudioClip(string name) { this.name = name; }
 	}
 

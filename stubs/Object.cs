@@ -47,7 +47,6 @@ namespace UnityEngine
 			Attach(transform);
 			Engine.objects.Add(this);
 		}
-		public GameObject() : this("New Game Object") { }
 
 		internal void Attach(Component c)
 		{
