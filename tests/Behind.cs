@@ -18,6 +18,7 @@ public static class Behind
 	{
 		Engine.Reset();
 		Engine.Rethrow = true;
+		Random.seed = 5;
 		Application.persistentDataPath = dir;
 		if (freshProfile && Directory.Exists(dir))
 			Directory.Delete(dir, true);

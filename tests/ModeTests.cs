@@ -20,12 +20,6 @@ public class ModeTests
 		return l;
 	}
 
-	static void Round(int map, GameMode mode, System.Action setup = null)
-	{
-		Random.seed = 5;
-		Behind.Round(map, mode, setup);
-	}
-
 	// The role's head (or body) put on the crosshair's ray, 8 units out, until the player's held
 	// fire button has killed it.
 	static void Shoot(RoleImp r, bool head)
@@ -88,7 +82,7 @@ public class ModeTests
 	[Fact]
 	public void Job10_ZombieRoundWavesChaseHitAndDieThenLevelAndStarsShowOnTheGrid()
 	{
-		Round(1, GameMode.ZombieMode);
+		Behind.Round(1, GameMode.ZombieMode);
 		// Level 1: one zombie, then one medium boss.
 		List<RoleImp> z = Roles("Zombie");
 		Assert.Single(z);
@@ -133,7 +127,7 @@ public class ModeTests
 		GameMode[] modes = { GameMode.CompetitiveMode, GameMode.SniperMode, GameMode.KnifeMode };
 		foreach (GameMode mode in modes)
 		{
-			Round(1, mode, delegate { GangsterQModeManager.eCount = 3; GangsterQModeManager.ai = 40; });
+			Behind.Round(1, mode, delegate { GangsterQModeManager.eCount = 3; GangsterQModeManager.ai = 40; });
 			List<RoleImp> g = Roles("Gangsters");
 			Assert.Equal(3, g.Count);
 			Assert.Equal(40f, g[0].roleAi);
@@ -171,7 +165,7 @@ public class ModeTests
 	[Fact]
 	public void Job12_BreakBombGangstersAndABombStandingAtItDefusesItAndWins()
 	{
-		Round(1, GameMode.BreakBomb);
+		Behind.Round(1, GameMode.BreakBomb);
 		Assert.Equal(4, Roles("Gangsters").Count);
 		GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb");
 		Assert.Single(bombs);
@@ -211,7 +205,7 @@ public class ModeTests
 	[Fact]
 	public void Job13_HostageRescueGangstersAndHostagesEachRescueCountsAllRescuedWins()
 	{
-		Round(1, GameMode.HostageRescue, delegate { HostageRescueModeManager.curSelectLevel = 2; });
+		Behind.Round(1, GameMode.HostageRescue, delegate { HostageRescueModeManager.curSelectLevel = 2; });
 		// Level 2: three gangsters and two hostages, 60 s.
 		Assert.Equal(3, Roles("Gangsters").Count);
 		GameObject[] hostages = GameObject.FindGameObjectsWithTag("Hostage");
@@ -237,7 +231,7 @@ public class ModeTests
 	public void Job14_EliteWavesOfGangstersAndZombiesUntilThePlayerFallsBestKillsSaved()
 	{
 		M.setCurMode(GameMode.EliteMode);
-		Round(1, GameMode.EliteMode);
+		Behind.Round(1, GameMode.EliteMode);
 		// Wave n: n + 1 gangsters and n zombies.
 		Assert.Equal(2, Roles("Gangsters").Count);
 		Assert.Single(Roles("Zombie"));
@@ -263,7 +257,7 @@ public class ModeTests
 	[Fact]
 	public void ZombieWavesComeInOrderZombiesThenMediumBossesThenABossWithTheirOwnNumbers()
 	{
-		Round(1, GameMode.ZombieMode, delegate { ZombieQModeManager.curSelectLevel = 3; });
+		Behind.Round(1, GameMode.ZombieMode, delegate { ZombieQModeManager.curSelectLevel = 3; });
 		// Level 3: 3 zombies, 3 medium bosses, 1 boss; 20 s an enemy.
 		Assert.Equal(140f, ZombieQModeManager.timeLimit);
 		ZMB[] kinds = { ZMB.Zombie, ZMB.MediumBoss, ZMB.Boss };
@@ -301,7 +295,7 @@ public class ModeTests
 		float[] limits = { 40, 80, 60 };
 		for (int i = 0; i < modes.Length; i++)
 		{
-			Round(1, modes[i]);
+			Behind.Round(1, modes[i]);
 			foreach (RoleImp r in Roles(i == 0 ? "Zombie" : "Gangsters"))
 			{
 				r.SetAttackforce(0);
@@ -320,7 +314,7 @@ public class ModeTests
 	[Fact]
 	public void RoundsAreLostWhenThePlayerFallsAndTheLossIsCounted()
 	{
-		Round(1, GameMode.CompetitiveMode);
+		Behind.Round(1, GameMode.CompetitiveMode);
 		Shoot(Roles("Gangsters")[0], false);
 		P.setBlood(5);
 		RunUntil(Over, 30);
@@ -330,7 +324,7 @@ public class ModeTests
 		P.getCTJ(1);
 		Assert.Equal(new int[] { 0, 1, 1 }, new int[] { P.CWin, P.CLost, P.CKills });
 
-		Round(1, GameMode.ZombieMode);
+		Behind.Round(1, GameMode.ZombieMode);
 		P.setBlood(1);
 		RunUntil(Over, 15);
 		Assert.False(GameR.gameManager.bWin);
