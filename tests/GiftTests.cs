@@ -13,7 +13,7 @@ public class GiftTests
 	}
 
 	[Fact]
-	public void GiftIsShownClosedAskedUnpaidThenGrantedWhenATestSetsBillingPaid()
+	public void Job19_GiftIsShownClosedAskedUnpaidThenGrantedWhenATestSetsBillingPaid()
 	{
 		Behind.Menu();
 		PlayerR p = PlayerRManager.player;
@@ -52,7 +52,7 @@ public class GiftTests
 	}
 
 	[Fact]
-	public void NewPlayerGiftGrantedInTheMapSceneSwitchesToTheGivenGun()
+	public void Job19_NewPlayerGiftGrantedInTheMapSceneSwitchesToTheGivenGun()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode);
 		PlayerR p = PlayerRManager.player;
@@ -77,7 +77,7 @@ public class GiftTests
 	}
 
 	[Fact]
-	public void AddCoinsFromAndroidRefreshesTheStoreOrTheHudAndBadTextAddsNothing()
+	public void Job20_AddCoinsFromAndroidRefreshesTheStoreOrTheHudAndBadTextAddsNothing()
 	{
 		Behind.Menu();
 		PlayerR p = PlayerRManager.player;

@@ -7,7 +7,7 @@ using Xunit;
 public class StartTests
 {
 	[Fact]
-	public void MenuLoadAsksTheCheckWhichIsRefusedSoNoManagerIsMade()
+	public void Job1_MenuLoadAsksTheCheckWhichIsRefusedSoNoManagerIsMade()
 	{
 		Behind.NewProcess(true);
 		Engine.Rethrow = false;
@@ -24,7 +24,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void BehindTheCheckSavedSensitivityAndSmoothSpeedAreReadAtTheNextStart()
+	public void Job1_BehindTheCheckSavedSensitivityAndSmoothSpeedAreReadAtTheNextStart()
 	{
 		Behind.Menu();
 		GameR.SetSensitivityValue(0.9f);
@@ -38,7 +38,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void ProfileSavedByTheSettersIsReadBackByANewStart()
+	public void Job2_ProfileSavedByTheSettersIsReadBackByANewStart()
 	{
 		Behind.Start(true);
 		PlayerR p = PlayerRManager.player;
