@@ -72,15 +72,8 @@ public static class MapScene
 
 	public static void Build()
 	{
-		// The Games object: GameR and the menu's sounds as in every scene, then the round's own.
-		GameObject games = Obj("Games", null);
-		games.tag = "Games";
-		games.AddComponent<AudioSource>();
-		games.AddComponent<GameR>();
-		GameSoundResR sound = games.AddComponent<GameSoundResR>();
-		sound.buyBullet = Clip("buyBullet");
-		sound.equip = Clip("equip");
-		sound.buttonClick = Clip("buttonClick");
+		// The Games object as in every scene, then the round's own parts.
+		GameObject games = MenuScene.Games();
 		games.AddComponent<AdjustGui>();
 		GameResR res = games.AddComponent<GameResR>();
 		games.AddComponent<EffectsManagerR>();

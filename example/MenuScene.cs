@@ -62,7 +62,8 @@ public static class MenuScene
 		return go;
 	}
 
-	public static void Build()
+	// The Games object every scene has: GameR and the menu's sounds.
+	public static GameObject Games()
 	{
 		GameObject games = Obj("Games", null);
 		games.tag = "Games";
@@ -72,6 +73,12 @@ public static class MenuScene
 		sound.buyBullet = new AudioClip("buyBullet");
 		sound.equip = new AudioClip("equip");
 		sound.buttonClick = new AudioClip("buttonClick");
+		return games;
+	}
+
+	public static void Build()
+	{
+		Games();
 
 		Transform root = T("UI Root", null);
 		atlas = Obj("Atlas", root).AddComponent<UIAtlas>();

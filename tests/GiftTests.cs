@@ -12,6 +12,14 @@ public class GiftTests
 		Engine.Step();
 	}
 
+	// The same tap once a test has set billing paid.
+	static void PaidTap(string panel, string child, string button)
+	{
+		AndroidActivity.SetPaid(true);
+		Tap(panel, child, button);
+		AndroidActivity.SetPaid(false);
+	}
+
 	[Fact]
 	public void Job19_GiftIsShownClosedAskedUnpaidThenGrantedWhenATestSetsBillingPaid()
 	{
@@ -25,19 +33,11 @@ public class GiftTests
 
 		int stun = GameR.propManager.getGrenade((int)GRENADE.STUNGRENADE).getCount();
 		GiftUI.giftUIScript.ShowGiftUI();
-		try
-		{
-			Tap("GiftUI", "Gift", "Get");
-			Assert.Contains(Debug.Lines, l => l.Contains("gift3 not paid"));
-			Assert.False(p.bGift3);
-			Assert.Equal(15000, p.coins);
-			AndroidActivity.SetPaid(true);
-			Tap("GiftUI", "Gift", "Get");
-		}
-		finally
-		{
-			AndroidActivity.SetPaid(false);
-		}
+		Tap("GiftUI", "Gift", "Get");
+		Assert.Contains(Debug.Lines, l => l.Contains("gift3 not paid"));
+		Assert.False(p.bGift3);
+		Assert.Equal(15000, p.coins);
+		PaidTap("GiftUI", "Gift", "Get");
 		Assert.True(p.bGift3);
 		Assert.Equal(35000, p.coins);
 		Assert.True(GameR.weaponManager.GetWeapon((int)GUNS.M4A1).active);
@@ -60,15 +60,7 @@ public class GiftTests
 		Assert.Equal(GameState.NEWPGIFT, GameR.gameState);
 		Tap("NewPGiftUI", "NewPGift", "Get");
 		Assert.False(p.bGift1);
-		try
-		{
-			AndroidActivity.SetPaid(true);
-			Tap("NewPGiftUI", "NewPGift", "Get");
-		}
-		finally
-		{
-			AndroidActivity.SetPaid(false);
-		}
+		PaidTap("NewPGiftUI", "NewPGift", "Get");
 		Assert.True(p.bGift1);
 		Assert.Equal(20000, p.coins);
 		Assert.Equal(10, p.curSelectedGun);
