@@ -38,6 +38,9 @@ public class NewPGiftUI : MonoBehaviour {
 		}else{
 			GameR.SetGameState(preState);
 			newpGiftUI.SetActive(false);
+			// Leaving GAMEPLAY stopped the round's clock.
+			if(GameR.gameState==GameState.GAMEPLAY)
+				PlayUI.playUIScript.StartShowTime();
 		}
 	}
 	

@@ -34,6 +34,9 @@ public class TJWpUI : MonoBehaviour {
 	void Close () {
 		tjWpUI.SetActive(false);
 		GameR.SetGameState(preState);
+		// Leaving GAMEPLAY stopped the round's clock.
+		if(preState == GameState.GAMEPLAY)
+			PlayUI.playUIScript.StartShowTime();
 	}
 
 	public void TJWpBtnResponse () {

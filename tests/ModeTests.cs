@@ -301,7 +301,11 @@ public class ModeTests
 				r.SetAttackforce(0);
 				r.SetHitPlayRandom(0);
 			}
-			Engine.RunSeconds(limits[i] - 2);
+			// A panel opened and closed hands the round back with its clock going.
+			Behind.Click(i == 1 ? "RecommandWP" : "NewGift");
+			Engine.RunSeconds(1);
+			Behind.Click(i == 1 ? "TJCloseBtn" : "Close");
+			Engine.RunSeconds(limits[i] - 3);
 			Assert.False(Over());
 			RunUntil(Over, 3);
 			Assert.False(GameR.gameManager.bWin);
