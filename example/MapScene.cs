@@ -153,14 +153,15 @@ public static class MapScene
 		GameObject pl = Obj("Player", po);
 		pl.tag = "Player";
 		Animator anim = pl.AddComponent<Animator>();
+		// Idle, Walk and Run loop; the others go back to Idle once played through.
 		string[] bl = { "Idle", "Walk", "Run", "Shoot", "Reload", "Insert" };
 		float[] bll = { 1, 1, 0.8f, 0.5f, 1.5f, 0.8f };
 		for (int i = 0; i < bl.Length; i++)
-			anim.MapState(0, "iBLState", i + 1, bl[i], bll[i]);
+			anim.MapState(0, "iBLState", i + 1, bl[i], bll[i], i < 3);
 		string[] nl = { "Idle", "Shoot", "Reload", "Insert" };
 		float[] nll = { 1, 0.5f, 1.5f, 0.8f };
 		for (int i = 0; i < nl.Length; i++)
-			anim.MapState(1, "iNLState", i + 1, nl[i], nll[i]);
+			anim.MapState(1, "iNLState", i + 1, nl[i], nll[i], i == 0);
 		anim.SetDefaultState(0, "Idle", 1);
 		anim.SetDefaultState(1, "Idle", 1);
 		pl.AddComponent<PlayerRManager>();

@@ -70,7 +70,8 @@ public class PlayerRManager : MonoBehaviour {
 			if(bRun) locomotion.DoRunReload();
 			else if(bWalk) locomotion.DoWalkReload();
 			else locomotion.DoReload();
-		} else if(bShooting) {
+		} else if(bShooting || !bCanShoot) {
+			// A shotgun's shot plays through even after the button is let go.
 			if(bRun) locomotion.DoRunShoot(1f, w.bSniper);
 			else if(bWalk) locomotion.DoWalkShoot(1f);
 			else locomotion.DoShoot(1f, w.wpType);

@@ -219,10 +219,12 @@ namespace UnityEngine
 	{
 		class Layer
 		{
-			internal string state = "";
-			internal float time, length, weight;
+			internal string state = "", def = "";
+			internal float time, length, weight, defLength;
+			internal int param;
 		}
 		Dictionary<string, KeyValuePair<string, float>> map = new Dictionary<string, KeyValuePair<string, float>>();
+		HashSet<string> loops = new HashSet<string>();
 		List<Layer> layers = new List<Layer>();
 		Dictionary<int, int> ints = new Dictionary<int, int>();
 		Dictionary<int, float> floats = new Dictionary<int, float>();
@@ -245,17 +247,18 @@ namespace UnityEngine
 			return layers[i];
 		}
 
-		public void MapState(int layer, string param, int code, string stateName, float length)
+		public void MapState(int layer, string param, int code, string stateName, float length, bool loop)
 		{
-			L(layer);
+			L(layer).param = StringToHash(param);
 			map[layer + "/" + StringToHash(param) + "/" + code] = new KeyValuePair<string, float>(stateName, length);
+			if (loop) loops.Add(layer + "/" + stateName);
 		}
 		public void SetDefaultState(int layer, string stateName, float length)
 		{
 			Layer l = L(layer);
-			l.state = stateName;
+			l.state = l.def = stateName;
 			l.time = 0;
-			l.length = length;
+			l.length = l.defLength = length;
 		}
 		public void SetInteger(int id, int value)
 		{
@@ -281,21 +284,44 @@ namespace UnityEngine
 			i.len = l.length;
 			return i;
 		}
+		// The layer's code still asks for the state it is in.
+		bool Held(int layer, Layer l)
+		{
+			int v;
+			KeyValuePair<string, float> s;
+			return ints.TryGetValue(l.param, out v) && map.TryGetValue(layer + "/" + l.param + "/" + v, out s) && s.Key == l.state;
+		}
 		void Update()
 		{
-			foreach (Layer l in layers) l.time += Time.deltaTime;
+			for (int i = 0; i < layers.Count; i++)
+			{
+				Layer l = layers[i];
+				// Exit time: a state that does not loop, once played through, goes back to the
+				// default state unless its code is still set. Scripts see it played through first.
+				if (l.time >= l.length && l.state != l.def && !loops.Contains(i + "/" + l.state) && !Held(i, l))
+				{
+					l.state = l.def;
+					l.length = l.defLength;
+					l.time = 0;
+				}
+				l.time += Time.deltaTime;
+			}
 		}
 		internal override void OnCloned(Component from)
 		{
 			Animator a = (Animator)from;
 			map = new Dictionary<string, KeyValuePair<string, float>>(a.map);
+			loops = new HashSet<string>(a.loops);
 			foreach (Layer l in a.layers)
 			{
 				Layer n = L(layers.Count);
 				n.state = l.state;
+				n.def = l.def;
 				n.time = l.time;
 				n.length = l.length;
+				n.defLength = l.defLength;
 				n.weight = l.weight;
+				n.param = l.param;
 			}
 		}
 	}

@@ -369,6 +369,29 @@ public class RoundTests
 	}
 
 	[Fact]
+	public void Job18_ShotgunFiresAgainOnceItsShotHasPlayedHeldOnceEachShoot()
+	{
+		Behind.Round(1, GameMode.CompetitiveMode, delegate
+		{
+			GameR.weaponManager.GetWeapon((int)GUNS.M3).setActive(true, false);
+			GameR.weaponManager.EquipeGun((int)GUNS.M3);
+		});
+		Assert.Equal((int)GUNS.M3, P.curSelectedGun);
+		Fire(3);
+		Assert.Equal(7, W.bullets);
+		Engine.RunSeconds(2);
+		Fire(3);
+		Assert.Equal(6, W.bullets);
+		Engine.RunSeconds(2);
+		// Held: one shot a played-through Shoot (0.5 s in the scene).
+		GameObject b = GameObject.Find("FireBtn");
+		Engine.Press(b, true);
+		Engine.RunSeconds(1.2f);
+		Engine.Press(b, false);
+		Assert.Equal(3, W.bullets);
+	}
+
+	[Fact]
 	public void Job22_PauseAndResultScreens()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode);
