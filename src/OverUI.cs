@@ -115,7 +115,6 @@ public class OverUI : MonoBehaviour {
 			}
 			Application.LoadLevel(Application.loadedLevel);
 		} else if("OverMenu".Equals(bname)) {
-			GameR.SetGameState(GameState.MODE);
 			Application.LoadLevel(0);
 		}
 	}

@@ -37,7 +37,6 @@ public class PauseUI : MonoBehaviour {
 			Resume();
 		} else if("BackMenu".Equals(bname)) {
 			Time.timeScale = 1;
-			GameR.SetGameState(GameState.MODE);
 			Application.LoadLevel(0);
 		}
 	}

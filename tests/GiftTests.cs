@@ -25,6 +25,8 @@ public class GiftTests
 	{
 		Behind.Menu();
 		PlayerR p = PlayerRManager.player;
+		// A new start offers nothing by itself.
+		Assert.False(GiftUI.giftUIScript.giftUI.active);
 		GiftUI.giftUIScript.ShowGiftUI();
 		Assert.Equal(GameState.GIFT, GameR.gameState);
 		Tap("GiftUI", "Gift", "Close");

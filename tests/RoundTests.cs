@@ -420,7 +420,7 @@ public class RoundTests
 		Assert.Equal(2, P.killCount);
 		Assert.Equal(1, GameR.gameManager.ydcount);
 		Behind.Click("Again");
-		Engine.Step();
+		Engine.Run(3);
 		Assert.Equal(GameState.GAMEPLAY, GameR.gameState);
 		Assert.False(Shown("Over Panel"));
 
@@ -431,8 +431,13 @@ public class RoundTests
 		P.getCTJ(1);
 		Assert.Equal(1, P.CLost);
 		Behind.Click("OverMenu");
-		Engine.Step();
+		Engine.Run(2);
 		Assert.Equal(0, Application.loadedLevel);
+		// Back from a round the menu offers the gift; closed, the menu works.
+		Assert.Equal(GameState.GIFT, GameR.gameState);
+		Engine.Click(GameObject.Find("GiftUI").transform.FindChild("Gift").FindChild("Close").gameObject);
+		Behind.Click("weaponBtn");
+		Assert.True(StoreFps1.storeScript.wpFps1.activeSelf);
 
 		// A won zombie level unlocks the next with stars; Next plays it.
 		Behind.Round(1, GameMode.ZombieMode);
@@ -445,8 +450,9 @@ public class RoundTests
 
 		Behind.Click("Pause");
 		Behind.Click("BackMenu");
-		Engine.Step();
+		Engine.Run(2);
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(GameState.GIFT, GameR.gameState);
 	}
 }
