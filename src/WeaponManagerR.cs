@@ -58,10 +58,9 @@ public class WeaponManagerR {
 		return i == getCurSelectedMainGun() || i == getCurSelectedSubGun();
 	}
 
-	/// <summary>A round starts with an equipped gun: the main gun unless the sub gun is selected.</summary>
+	/// <summary>A round starts with the main gun selected; knife and sniper rounds then switch to the sub gun.</summary>
 	public void EquipeCurSelectedGun() {
-		if (!CheckCurGunEquiped(getCurSelectedGun()))
-			PlayerRManager.player.setCurSelectedGun(getCurSelectedMainGun());
+		PlayerRManager.player.setCurSelectedGun(getCurSelectedMainGun());
 	}
 
 	public void SwitchWeapon(int i) {

@@ -79,10 +79,19 @@ public class RoundTests
 		Assert.Equal("L1", Text("CurLevel"));
 		Assert.Equal(GameObject.Find("PlayerPos1").transform.position, GameObject.FindGameObjectWithTag("PlayerObj").transform.position);
 
-		// Sniper rounds start with the sub gun.
+		// Sniper rounds start with the sub gun; the next round of another mode with the main gun.
 		Behind.Round(3, GameMode.SniperMode);
 		Assert.True(GamePlayR.gameRes.weapons[8].activeSelf);
 		Assert.Equal("7/5", Text("GunClip"));
+		Behind.Click("Pause");
+		Behind.Click("BackMenu");
+		Engine.Run(2);
+		Behind.Click("LevelBtn");
+		Behind.Click("01CompetitiveBtn");
+		Behind.Click("PlayBtn");
+		Engine.RunSeconds(3);
+		Assert.Equal("map3", Application.loadedLevelName);
+		Assert.True(GamePlayR.gameRes.weapons[3].activeSelf);
 	}
 
 	[Fact]
