@@ -66,6 +66,9 @@ public class PlayerRManager : MonoBehaviour {
 		}
 		bool bRun = player.moveSpeed >= runSpeed;
 		bool bWalk = player.moveSpeed > 0 && !bRun;
+		// Only a standing Shoot gives a shotgun's shooting back; moving, it fires at its interval.
+		if(w.wpType == QWPType.SHOTGUN && (bRun || bWalk))
+			bCanShoot = true;
 		if(bReload) {
 			if(bRun) locomotion.DoRunReload();
 			else if(bWalk) locomotion.DoWalkReload();
@@ -129,7 +132,7 @@ public class PlayerRManager : MonoBehaviour {
 		}
 		preShootTime = Time.time;
 		bShootOne = true;
-		// A shotgun shoots again once its shot has played (MainPlayerLocomotion's SetShoot).
+		// Standing, a shotgun shoots again once its shot has played (MainPlayerLocomotion's SetShoot).
 		if(w.wpType == QWPType.SHOTGUN)
 			bCanShoot = false;
 		w.setBullets(w.bullets - 1, false);

@@ -378,7 +378,7 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void Job18_ShotgunFiresAgainOnceItsShotHasPlayedHeldOnceEachShoot()
+	public void Job18_ShotgunFiresAgainOnceItsShotHasPlayedHeldOnceEachShootWalkingAtItsInterval()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode, delegate
 		{
@@ -398,6 +398,14 @@ public class RoundTests
 		Engine.RunSeconds(1.2f);
 		Engine.Press(b, false);
 		Assert.Equal(3, W.bullets);
+		// Walking (joystick pulled back), a tap, a wait, and the next tap fires.
+		Touch(100, TouchPhase.Began);
+		Touch(40, TouchPhase.Moved);
+		Assert.Equal(M.walkSpeed, P.moveSpeed);
+		Fire(1);
+		Engine.RunSeconds(1);
+		Fire(1);
+		Assert.Equal(1, W.bullets);
 	}
 
 	[Fact]
