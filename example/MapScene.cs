@@ -144,7 +144,6 @@ public static class MapScene
 		ARPGFollowCameraController2 follow2 = main.AddComponent<ARPGFollowCameraController2>();
 		ShakeCamera shake = Obj("ShakePivot", null).AddComponent<ShakeCamera>();
 		shake.camera = follow.transform;
-		shake.translateChangePitch = 0;
 
 		// The player: PlayerObj is moved to PlayerPosN; its child "Player" is what enemies chase
 		// and hurt, and what the player's scripts move and turn.

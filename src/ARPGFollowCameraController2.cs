@@ -64,7 +64,7 @@ public class ARPGFollowCameraController2 : MonoBehaviour {
 	void LateUpdate()
 	{
 
-		if (target == null && GameR.gameState!=GameR.STAGE.TUTORIAL) return;
+		if (target == null) return;
 		
 		float yawAngle = target.eulerAngles.y;
 		float currentRotatonAngle = myTransform.eulerAngles.y;

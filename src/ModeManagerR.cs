@@ -29,12 +29,11 @@ public class ModeManagerR
     /// <summary>
     /// The field holds the level minus 8943, and the property adds 8943 back on read.
     /// </summary>
-    private int zombieModeLeveltmp = 1;//密存
+    private int zombieModeLeveltmp = 1 - 8943;//密存
 
     /// <summary>
-    /// Setting 5 stores -8938 and reading returns 5. Until it is set, this reads 8944 because the
-    /// field starts at 1. The per-map level getters below read prefs and do not touch this
-    /// property.
+    /// Setting 5 stores -8938 and reading returns 5. Until it is set, this reads 1. The per-map
+    /// level getters below read prefs and do not touch this property.
     /// </summary>
     public  int zombieModeLevel 
 	{

@@ -197,7 +197,7 @@ public class MoveR : MonoBehaviour {
 						return;
 
 		// Drags that start over the joystick zone move the player and never turn the view.
-		if (gesture.Position.x <= xLeftJoyStick) {
+		if (gesture.StartPosition.x <= xLeftJoyStick) {
 			return ;
 		}
 

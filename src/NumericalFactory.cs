@@ -9,8 +9,10 @@ public class NumericalFactory {
 		ZombieQ zombieQ = role as ZombieQ;
 		bool bBoss = zombieQ.GetZType() == ZType.Boss;
 		
-		zombieQ.SetBlood(NumericalZombieModeManager.getHp(ZombieQModeManager.curSelectLevel, zombieQ.GetZmb()));
-		zombieQ.SetFullBlood(NumericalZombieModeManager.getHp(ZombieQModeManager.curSelectLevel, zombieQ.GetZmb()));
+		// One draw for both, so a level 20 zombie starts at full health.
+		float hp = NumericalZombieModeManager.getHp(ZombieQModeManager.curSelectLevel, zombieQ.GetZmb());
+		zombieQ.SetBlood(hp);
+		zombieQ.SetFullBlood(hp);
 		zombieQ.SetDefense(1f);
 		zombieQ.SetAttackforce(NumericalZombieModeManager.getAtk(ZombieQModeManager.curSelectLevel, zombieQ.GetZmb()));
 		zombieQ.SetAttackTimeInterval(1f);

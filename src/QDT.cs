@@ -243,7 +243,7 @@ public class QDT : MonoBehaviour {
         breakBombSlider.gameObject.SetActive(true);
         breakBombSlider.value = 0;
         // Fills at 0.3 per second, so a defuse takes about 3.3 s of uninterrupted gameplay.
-        while(breakBombSlider.value <= 1.0f)
+        while(breakBombSlider.value < 1.0f)
         {
             if(GameR.gameState != GameState.GAMEPLAY)
             {
@@ -287,7 +287,7 @@ public class QDT : MonoBehaviour {
     {
         rescueHostageSlider.gameObject.SetActive(true);
         rescueHostageSlider.value = 0;
-        while(rescueHostageSlider.value <= 1.0f)
+        while(rescueHostageSlider.value < 1.0f)
         {
             if(GameR.gameState != GameState.GAMEPLAY)
             {

@@ -44,10 +44,13 @@ public class ShakeCamera : MonoBehaviour {
 		}
 		
 		// Velocity starts at zero on every call, so each frame moves the pivot a fixed share
-		// toward a 3-degree pitch.
+		// toward a 3-degree pitch. The target is taken within 180 degrees of each angle, so a
+		// kick to 359 eases on to 363 (3) and does not sweep back through 180.
 		Vector3 accVec = Vector3.zero;
 		targetVec = Vector3.zero;
 		targetVec.x = 3;
+		Vector3 curVec = transform.localEulerAngles;
+		targetVec = curVec + new Vector3(Mathf.DeltaAngle(curVec.x, targetVec.x), Mathf.DeltaAngle(curVec.y, targetVec.y), Mathf.DeltaAngle(curVec.z, targetVec.z));
 		transform.localEulerAngles = Vector3.SmoothDamp(transform.localEulerAngles, 
 														targetVec, 
 														ref accVec, 

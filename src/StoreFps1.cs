@@ -528,6 +528,7 @@ public class StoreFps1 : MonoBehaviour {
 		case GameMode.HostageRescue:
 			modeDesc.text = "CHOOSE LEVEL";
 			ShowSelectedMode(2);
+			mode.text = "LEVEL MODE";
 			break;
 		case GameMode.ZombieMode:
 			modeDesc.text = "CHOOSE LEVEL";

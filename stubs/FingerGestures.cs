@@ -5,6 +5,7 @@ public enum GestureRecognitionState { Ready, Started, InProgress, Failed, Ended,
 
 public class DragGesture
 {
+	public Vector2 StartPosition;
 	public Vector2 Position;
 	public Vector2 DeltaMove;
 	public GestureRecognitionState State;

@@ -219,11 +219,18 @@ public class RoundTests
 		Assert.Equal(0f, P.moveSpeed);
 		// A drag right of the joystick turns the player.
 		DragGesture drag = new DragGesture();
-		drag.Position = new Vector2(600, 200);
+		drag.StartPosition = drag.Position = new Vector2(600, 200);
 		drag.DeltaMove = new Vector2(40, 0);
 		drag.State = GestureRecognitionState.InProgress;
-		GameObject.FindGameObjectWithTag("Games").SendMessage("FingerGestures_OnFingerMove", drag);
+		GameObject games = GameObject.FindGameObjectWithTag("Games");
+		games.SendMessage("FingerGestures_OnFingerMove", drag);
 		Assert.True(pl.eulerAngles.y > 1);
+		Assert.True(games.GetComponent<ArmR>().bMove);
+		// Ending over the joystick's strip, the turn still ends.
+		drag.Position = new Vector2(50, 200);
+		drag.State = GestureRecognitionState.Ended;
+		games.SendMessage("FingerGestures_OnFingerMove", drag);
+		Assert.False(games.GetComponent<ArmR>().bMove);
 		Behind.Click("Jump");
 		Engine.Run(9);
 		Assert.True(pl.position.y > 1);
@@ -311,15 +318,18 @@ public class RoundTests
 		Engine.Run(60);
 		Assert.True(ARPGFollowCameraController.arpgfcc.startingDistance > 9.5f);
 
-		// A shot kicks the view up, then it settles.
-		float rest = cam.eulerAngles.x - follow.eulerAngles.x;
+		// A shot kicks the view 4 degrees up, then it settles without swinging round.
+		float rest = Mathf.DeltaAngle(follow.eulerAngles.x, cam.eulerAngles.x);
 		GameObject b = GameObject.Find("FireBtn");
 		Engine.Press(b, true);
 		Engine.Step();
-		Assert.True(cam.eulerAngles.x - follow.eulerAngles.x < rest - 1);
+		Assert.True(Mathf.DeltaAngle(follow.eulerAngles.x, cam.eulerAngles.x) < rest - 1);
 		Engine.Press(b, false);
-		Engine.Run(30);
-		Assert.True(Mathf.Abs(cam.eulerAngles.x - follow.eulerAngles.x - rest) < 0.5f);
+		for(int i = 0; i < 30; i++) {
+			Engine.Step();
+			Assert.InRange(Mathf.DeltaAngle(follow.eulerAngles.x, cam.eulerAngles.x), rest - 5, rest + 0.5f);
+		}
+		Assert.True(Mathf.Abs(Mathf.DeltaAngle(follow.eulerAngles.x, cam.eulerAngles.x) - rest) < 0.5f);
 
 		// Death rolls the view.
 		M.ApplyDamage(150);
