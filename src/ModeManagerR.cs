@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Debugger = FileLogger;
-using PropertyId = System.String;
 /// <summary>
 /// Mode manager r.
 /// from old "Player" properties : curMode ,zombieModeLevel ,bombBreakModeLevel 

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using Debugger = FileLogger;
-using PropertyId = System.String;
-using Utility = Com.LuisPedroFonseca.ProCamera2D.Utility;
 /// <summary>
 /// Player r.
 /// </summary>

@@ -1,4 +1,4 @@
-// Stand-in for the ad SDKs (Admob/Ads, UnityAds, Tapjoy, Chartboost) and for the FileLogger and ProCamera2D Utility types the using aliases name: requests are printed, nothing is rewarded.
+// Stand-in for the ad SDKs (Admob/Ads, UnityAds, Tapjoy, Chartboost): requests are printed, nothing is rewarded.
 using UnityEngine;
 
 public class Ads
@@ -42,11 +42,4 @@ namespace ChartboostSDK
 		}
 		public static void showRewardedVideo(CBLocation location) { Debug.Log("Chartboost: showRewardedVideo " + location); }
 	}
-}
-
-public class FileLogger { }
-
-namespace Com.LuisPedroFonseca.ProCamera2D
-{
-	public class Utility { }
 }
