@@ -58,16 +58,16 @@ public class NewPGiftUI : MonoBehaviour {
 		// Setting the flag keeps the window from opening again and the icon hidden.
 		PlayerRManager.player.setGift1(true);
 		
-			GameR.weaponManager.GetWeapon(10).setActive(true,false);
-			GameR.weaponManager.EquipeGun(10);
-			PlayerRManager.player.setCurSelectedGun(10);
+			GameR.weaponManager.GetWeapon((int)GUNS.AK47GOLD).setActive(true,false);
+			GameR.weaponManager.EquipeGun((int)GUNS.AK47GOLD);
+			PlayerRManager.player.setCurSelectedGun((int)GUNS.AK47GOLD);
 			PlayerRManager.player.setCoins(PlayerRManager.player.coins+5000);
-			PropR pr=GameR.propManager.getGrenade(0);
+			PropR pr=GameR.propManager.getGrenade((int)GRENADE.HEGRENADE);
 			pr.setCount(pr.count+10,false);
-			GameR.propManager.setCurSelectedGrenade(0);
-			pr=GameR.propManager.getGlove(0);
+			GameR.propManager.setCurSelectedGrenade((int)GRENADE.HEGRENADE);
+			pr=GameR.propManager.getGlove((int)GLOVE.NORMALGLOVE);
 			pr.setCount(pr.count+5,false);
-			GameR.propManager.setCurSelectedGlove(0);
+			GameR.propManager.setCurSelectedGlove((int)GLOVE.NORMALGLOVE);
 			pr=GameR.propManager.getMedical();
 			pr.setCount(pr.count+10,false);
 			pr=GameR.propManager.getDecoy();
@@ -84,7 +84,7 @@ public class NewPGiftUI : MonoBehaviour {
 			}
 			else{
 				PlayUI.playUIScript.updatePlayData();
-				GameR.weaponManager.SwitchWeapon(10);
+				GameR.weaponManager.SwitchWeapon((int)GUNS.AK47GOLD);
 			}
 	}
 }

@@ -110,7 +110,7 @@ public class PlayUI : MonoBehaviour
         SSColor2(eggSS, GameR.propManager.getDecoy().getCount());
         // Slot 11 is the grenade slot throughout this class. It shows the grenade count where
         // other weapons show clips.
-        if(PlayerRManager.player.curSelectedGun == 11)
+        if(PlayerRManager.player.curSelectedGun == (int)GUNS.BOMB)
         {
             SSColor(gSS, GameR.propManager.getCurSelectedGrenades().getCount());
         }
@@ -210,7 +210,7 @@ public class PlayUI : MonoBehaviour
         {
             sniperShot.SetActive(false);
         }
-        if(GameR.weaponManager.getCurSelectedGun() == 11)
+        if(GameR.weaponManager.getCurSelectedGun() == (int)GUNS.BOMB)
         {
             // The grenade slot has no clips, so the clip label shows a plain 0.
             gunClip.text = string.Empty + 0;
@@ -338,7 +338,7 @@ public class PlayUI : MonoBehaviour
             // gun model.
             ShowWp();
             
-            if(GameR.weaponManager.getCurSelectedGun() == 11)
+            if(GameR.weaponManager.getCurSelectedGun() == (int)GUNS.BOMB)
             {
                 // In Sniper and Knife modes the switch toggles between the grenade slot and the
                 // sub gun. Elsewhere it toggles between main and sub guns and lands on the main
@@ -351,7 +351,7 @@ public class PlayUI : MonoBehaviour
             else
             {
                 if(GameR.modeManager.curMode == GameMode.SniperMode || GameR.modeManager.curMode == GameMode.KnifeMode)
-                    GameR.weaponManager.SwitchWeapon(11);
+                    GameR.weaponManager.SwitchWeapon((int)GUNS.BOMB);
                 else
                 {
                     if(GameR.weaponManager.isMainGunCurSelectGun())
@@ -369,12 +369,12 @@ public class PlayUI : MonoBehaviour
         }
         else if("ClipCount".Equals(bname))
         {
-            if(GameR.weaponManager.getCurSelectedGun() != 11)
+            if(GameR.weaponManager.getCurSelectedGun() != (int)GUNS.BOMB)
             {
                 WeaponR curW = GameR.weaponManager.GetCurSelectWeapon();
                 int price = curW.getClipPrice();
                 // Guns 3 and 8 get their clips for free.
-                if(GameR.weaponManager.getCurSelectedGun() == 3 || GameR.weaponManager.getCurSelectedGun() == 8)
+                if(GameR.weaponManager.getCurSelectedGun() == (int)GUNS.UMP45 || GameR.weaponManager.getCurSelectedGun() == (int)GUNS.DEAGLE)
                 {
                     price = 0;
                 }
@@ -430,9 +430,9 @@ public class PlayUI : MonoBehaviour
         }
         else if("GenageBtn".Equals(bname))
         {
-            if(GameR.weaponManager.getCurSelectedGun() != 11)
+            if(GameR.weaponManager.getCurSelectedGun() != (int)GUNS.BOMB)
             {
-                GameR.weaponManager.SwitchWeapon(11);
+                GameR.weaponManager.SwitchWeapon((int)GUNS.BOMB);
 
                 updatePlayData();
             }
@@ -541,7 +541,7 @@ public class PlayUI : MonoBehaviour
     public void ShowTjWeapon()
     {
         // The first gun not yet owned; the button hides once every gun is.
-        for(curTjWeapon = 0; curTjWeapon < 11; curTjWeapon++)
+        for(curTjWeapon = 0; curTjWeapon < (int)GUNS.BOMB; curTjWeapon++)
         {
             WeaponR w = GameR.weaponManager.GetWeapon(curTjWeapon);
             if(!w.active)

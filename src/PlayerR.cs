@@ -670,9 +670,9 @@ public class PlayerR
 		// at 13766.
 		coins = PreviewLabs.PlayerPrefs.GetInt(PlayerRCoins, 15000);
 		defense = PreviewLabs.PlayerPrefs.GetFloat(PlayerRDefense, 0f);
-        curSelectedGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedGun , 3);
-        curSelectedMainGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedMainGun , 3);
-        curSelectedSubGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedSubGun , 8);
+        curSelectedGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedGun , (int)GUNS.UMP45);
+        curSelectedMainGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedMainGun , (int)GUNS.UMP45);
+        curSelectedSubGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedSubGun , (int)GUNS.DEAGLE);
         level = PreviewLabs.PlayerPrefs.GetInt(PlayerRLevel , 0);
         levelUpgrade = PreviewLabs.PlayerPrefs.GetFloat(PlayerRLevelUpgrade , 0.0f);
 		// These load the plain per-mode keys, not the per-map keys that setCTJ writes.

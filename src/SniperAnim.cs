@@ -33,11 +33,11 @@ public class SniperAnim : MonoBehaviour {
 	
 	public void reload(){
         // Gun 11 starts no clip, so Update re-enables shooting on the next frame.
-        if (PlayerRManager.player.curSelectedGun == 11)
+        if (PlayerRManager.player.curSelectedGun == (int)GUNS.BOMB)
         {
             bShoot = false;
         }
-        else if (PlayerRManager.player.curSelectedGun == 1)
+        else if (PlayerRManager.player.curSelectedGun == (int)GUNS.M3)
         {
             // bShoot stays true while this reload plays. m3draw clears it at 1.5 s, so shooting is
             // re-enabled after the clip ends.
@@ -58,7 +58,7 @@ public class SniperAnim : MonoBehaviour {
 
 
 	public void draw(){
-        if (PlayerRManager.player.curSelectedGun == 11)
+        if (PlayerRManager.player.curSelectedGun == (int)GUNS.BOMB)
         {
             DeployBomb();
         }
@@ -90,7 +90,7 @@ public class SniperAnim : MonoBehaviour {
 	}
 
 	public void shoot1(){
-        if (PlayerRManager.player.curSelectedGun == 11)
+        if (PlayerRManager.player.curSelectedGun == (int)GUNS.BOMB)
         {
             PullinBomb();
         }

@@ -272,7 +272,7 @@ public class StoreFps1 : MonoBehaviour {
 				return;
 			}
 			int clipPrice = wp.getClipPrice();
-			if(curWp == 3 || curWp == 8) {
+			if(curWp == (int)GUNS.UMP45 || curWp == (int)GUNS.DEAGLE) {
 				clipPrice = 0;
 			}
 			int buyClips = Shop.Buy(5, clipPrice);
@@ -566,17 +566,17 @@ public class StoreFps1 : MonoBehaviour {
 			}
 			
 			if(mapmodelevel >= 3 && !PlayerRManager.player.bUnlockM4a1) {
-				WeaponR wpW = GameR.weaponManager.GetWeapon (5);
+				WeaponR wpW = GameR.weaponManager.GetWeapon ((int)GUNS.M4A1);
 				wpW.setActive (true, false);
-				GameR.weaponManager.EquipeGun (5);
+				GameR.weaponManager.EquipeGun ((int)GUNS.M4A1);
 				ShowMessage.msg.showMsg("Congratulations! M4A1 Unlocked!");
 				PlayerRManager.player.setUnlockM4a1(true);
 			}
 			
 			if(mapmodelevel >= 6 && !PlayerRManager.player.bUnlockM249) {
-				WeaponR wpW = GameR.weaponManager.GetWeapon(2);
+				WeaponR wpW = GameR.weaponManager.GetWeapon((int)GUNS.M249);
 				wpW.setActive(true, false);
-				GameR.weaponManager.EquipeGun(2);
+				GameR.weaponManager.EquipeGun((int)GUNS.M249);
 				ShowMessage.msg.showMsg("Congratulations! M249 Unlocked!");
 				PlayerRManager.player.setUnlockM249(true);
 			}

@@ -29,7 +29,7 @@ public class WeaponR {
 		this.price = price;
 		this.clipPrice = clipPrice;
 		// The free starting guns 3 and 8 and the grenade slot are owned from the start.
-		active = PreviewLabs.PlayerPrefs.GetBool("W.active" + id, id == 3 || id == 8 || id == 11);
+		active = PreviewLabs.PlayerPrefs.GetBool("W.active" + id, id == (int)GUNS.UMP45 || id == (int)GUNS.DEAGLE || id == (int)GUNS.BOMB);
 		clips = PreviewLabs.PlayerPrefs.GetInt("W.clips" + id, 5);
 		bullets = PreviewLabs.PlayerPrefs.GetInt("W.bullets" + id, bulletsPerClip);
 	}
