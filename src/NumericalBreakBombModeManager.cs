@@ -4,7 +4,7 @@ public class NumericalBreakBombModeManager : MonoBehaviour {
 
 	public static int[] gCount = new int[]{4,4,4,5,5,5,7,7,7};
 	
-	public static float geHp(){
+	public static float getHp(){
 		return 100f;
 	}
 	

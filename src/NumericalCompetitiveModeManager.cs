@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class NumericalCompetitiveModeManager {
 
-	public static float geHp(){
+	public static float getHp(){
 		return 100f;
 	}
 	

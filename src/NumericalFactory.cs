@@ -32,7 +32,7 @@ public class NumericalFactory {
 			Terrorist terrorist = (Terrorist)role;
 			terrorist.SetAttackforce(NumericalCompetitiveModeManager.getAtk());
 			terrorist.SetDefense(NumericalCompetitiveModeManager.getDefense());
-			terrorist.SetBlood(NumericalCompetitiveModeManager.geHp());
+			terrorist.SetBlood(NumericalCompetitiveModeManager.getHp());
 			if(terrorist.gtType == GUNTYPE.AK47){
 				terrorist.SetAttackTimeInterval(NumericalCompetitiveModeManager.getAK47AttackTimeInterval());
 			}else{	
@@ -60,7 +60,7 @@ public class NumericalFactory {
 			
 			terroristKnife.SetAttackforce(NumericalKnifeModeManager.getAtk());
 			terroristKnife.SetDefense(NumericalKnifeModeManager.getDefense());
-			terroristKnife.SetBlood(NumericalKnifeModeManager.geHp());
+			terroristKnife.SetBlood(NumericalKnifeModeManager.getHp());
 			terroristKnife.SetAttackTimeInterval(NumericalKnifeModeManager.getAttackTimeInterval());
 			
 			// Knife mode takes ai from the same source as CompetitiveMode.
@@ -79,7 +79,7 @@ public class NumericalFactory {
 			Terrorist terrorist = (Terrorist)role;
 			terrorist.SetAttackforce(NumericalEliteModeManager.getAtk(number,wave));
 			terrorist.SetDefense(1f);
-			terrorist.SetBlood(NumericalEliteModeManager.geHp());
+			terrorist.SetBlood(NumericalEliteModeManager.getHp());
 			if(terrorist.gtType == GUNTYPE.AK47){
 				terrorist.SetAttackTimeInterval(NumericalEliteModeManager.getAK47AttackTimeInterval());
 			}else{

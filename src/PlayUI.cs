@@ -106,17 +106,17 @@ public class PlayUI : MonoBehaviour
             PauseUI.pauseUIScript.ShowQPause();
         }
         
-        SSColor3(medicalSS, GameR.propManager.getMedical().getCount());
-        SSColor2(eggSS, GameR.propManager.getDecoy().getCount());
+        BlinkMedicalIcon(medicalSS, GameR.propManager.getMedical().getCount());
+        BlinkDecoyIcon(eggSS, GameR.propManager.getDecoy().getCount());
         // Slot 11 is the grenade slot throughout this class. It shows the grenade count where
         // other weapons show clips.
         if(PlayerRManager.player.curSelectedGun == (int)GUNS.BOMB)
         {
-            SSColor(gSS, GameR.propManager.getCurSelectedGrenades().getCount());
+            BlinkAmmoIcon(gSS, GameR.propManager.getCurSelectedGrenades().getCount());
         }
         else
         {
-            SSColor(clipSS,  GameR.weaponManager.GetCurSelectWeapon().getClips());
+            BlinkAmmoIcon(clipSS,  GameR.weaponManager.GetCurSelectWeapon().getClips());
         }
         // The overlay drains from 1 to 0 over the cooldown. With a 60 s cooldown, 15 s after a
         // throw it is 1 - 15 × (1/60) = 0.75.
@@ -137,7 +137,7 @@ public class PlayUI : MonoBehaviour
     /// passed, so one cycle takes at least 1 s. Once stock returns it is forced white, but only if
     /// it has blinked at least once.
     /// </summary>
-    public void SSColor3(UISprite ss, int count)
+    public void BlinkMedicalIcon(UISprite ss, int count)
     {
         if (count <= 0)
         {
@@ -155,10 +155,10 @@ public class PlayUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Same blink as SSColor3. Each variant keeps its own timestamp so the medkit, decoy and weapon
-    /// icons blink independently.
+    /// Same blink as BlinkMedicalIcon. Each variant keeps its own timestamp so the medkit, decoy
+    /// and weapon icons blink independently.
     /// </summary>
-    public void SSColor2(UISprite ss, int count)
+    public void BlinkDecoyIcon(UISprite ss, int count)
     {
         if (count <= 0)
         {
@@ -178,7 +178,7 @@ public class PlayUI : MonoBehaviour
     /// The clip and grenade icons share this timer, because Update checks only one of them per
     /// frame.
     /// </summary>
-    public void SSColor(UISprite ss, int count)
+    public void BlinkAmmoIcon(UISprite ss, int count)
     {
         if (count <= 0)
         {
@@ -277,7 +277,7 @@ public class PlayUI : MonoBehaviour
                 break;
         }
 
-        if(GameR.weaponManager.isJujiCurSelectGun())
+        if(GameR.weaponManager.isSniperCurSelectGun())
         {
             snperIcon.SetActiveRecursively(true);
         }

@@ -27,7 +27,7 @@ public abstract class RoleImp : MonoBehaviour, RoleI {
 	public float REACHTARGETDISTANCE = 1.5f;
 	// Targets further than this are out of sight.
 	public float SEEDISTANCE = 30f;
-	protected float starTime;
+	protected float startTime;
 	protected float TIMELONG;
 	protected int findingPlayerCount;
 	protected float beginAttackTime;
@@ -139,7 +139,7 @@ public abstract class RoleImp : MonoBehaviour, RoleI {
 	/// Stops the role and takes its hit spheres away, so the body no longer stops shots. A role
 	/// without a death animation vanishes at once.
 	/// </summary>
-	public void RoleDIe(){
+	public void RoleDie(){
 		if(man) man.Stop();
 		foreach(Collider c in GetComponentsInChildren<Collider>()) Destroy(c);
 		if(!anims.ContainsKey(RoleAnim.DieAnim)) Destroy(gameObject);

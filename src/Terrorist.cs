@@ -55,8 +55,8 @@ public class Terrorist : RoleImp {
 			ChangeRoleState(RoleState.Fighting);
 			return;
 		}
-		if(Time.time - starTime >= TIMELONG || Distance2Pos(transform.position, destination) <= REACHTARGETDISTANCE){
-			starTime = Time.time;
+		if(Time.time - startTime >= TIMELONG || Distance2Pos(transform.position, destination) <= REACHTARGETDISTANCE){
+			startTime = Time.time;
 			TIMELONG = Random.Range(3f, 10f);
 			if(Random.Range(1, 100) <= roleAi)
 				destination = playerObj.position;
@@ -68,7 +68,7 @@ public class Terrorist : RoleImp {
 
 	protected override void PlayFightingAi(){
 		if(!InRange()){
-			starTime = 0;
+			startTime = 0;
 			ChangeRoleState(RoleState.FindingPlayer);
 			return;
 		}
@@ -86,7 +86,7 @@ public class Terrorist : RoleImp {
 			QDT.qdt.showEnemyBlood(blood / fullBlood);
 			return;
 		}
-		RoleDIe();
+		RoleDie();
 		ChangeRoleState(RoleState.Die);
 		blood = 0;
 		QDT.qdt.showEnemyBlood(0);

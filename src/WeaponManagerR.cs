@@ -73,7 +73,7 @@ public class WeaponManagerR {
 		return weapons[i].bSniper;
 	}
 
-	public bool isJujiCurSelectGun() {
+	public bool isSniperCurSelectGun() {
 		return GetCurSelectWeapon().bSniper;
 	}
 

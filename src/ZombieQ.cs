@@ -197,15 +197,15 @@ public class ZombieQ : RoleImp {
 	protected override void PlayFindingPlayerAi(){
 		
 		
-		// A starTime of 0 means no timer is running. After 3 to 10 seconds without reaching the
+		// A startTime of 0 means no timer is running. After 3 to 10 seconds without reaching the
 		// player, the attempt is counted and the animation is cleared, but the chase goes on.
-		if (starTime == 0) {
-			starTime = Time.time;
+		if (startTime == 0) {
+			startTime = Time.time;
 			TIMELONG = UnityEngine.Random.Range(3f, 10f);
 		}
 		
-		if (Time.time - starTime >= TIMELONG) {
-			starTime = 0;
+		if (Time.time - startTime >= TIMELONG) {
+			startTime = 0;
 			findingPlayerCount ++;
 			curAnim = null;
 			RandomDestination();
@@ -326,7 +326,7 @@ public class ZombieQ : RoleImp {
 		if(blood>0){
 			QDT.qdt.showEnemyBlood(blood / fullBlood);
 		}else{
-			RoleDIe();
+			RoleDie();
 			ChangeRoleState(RoleState.Die);
 			blood=0;
 			
@@ -374,7 +374,7 @@ public class ZombieQ : RoleImp {
 		if(blood>0){
 			QDT.qdt.showEnemyBlood(blood / fullBlood);
 		}else{
-			RoleDIe();
+			RoleDie();
 			ChangeRoleState(RoleState.Die);
 			blood=0;
 			
