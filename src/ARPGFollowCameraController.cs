@@ -37,7 +37,7 @@ public class ARPGFollowCameraController : MonoBehaviour
 
 	private float preStartingDistance;
 
-	private Vector3 vec3;
+	private Vector3 heightOffset;
 	
 	void Start()
 	{
@@ -85,12 +85,12 @@ public class ARPGFollowCameraController : MonoBehaviour
 		Quaternion currentRotation = Quaternion.Euler(CamX,currentRotatonAngle, 0);
 		
 		myTransform.position = target.position;
-		vec3.x = 0;
-		vec3.y = -1* targetHeight;
-		vec3.z = 0;
-		// Subtracting vec3 raises the camera by targetHeight. The rest puts it startingDistance
-		// back along the damped yaw and clamped pitch.
-		myTransform.position -= currentRotation * Vector3.forward * startingDistance + vec3;
+		heightOffset.x = 0;
+		heightOffset.y = -1* targetHeight;
+		heightOffset.z = 0;
+		// Subtracting heightOffset raises the camera by targetHeight. The rest puts it
+		// startingDistance back along the damped yaw and clamped pitch.
+		myTransform.position -= currentRotation * Vector3.forward * startingDistance + heightOffset;
 		
 		//Look At and Slide
 		Vector3 camTargetPos = target.position;

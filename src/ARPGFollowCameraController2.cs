@@ -34,7 +34,7 @@ public class ARPGFollowCameraController2 : MonoBehaviour {
 	private Transform prevHit = null;
 
 	private float preStartingDistance;
-	private Vector3 vec3;
+	private Vector3 heightOffset;
 
 	void Start()
 	{
@@ -76,12 +76,12 @@ public class ARPGFollowCameraController2 : MonoBehaviour {
 		Quaternion currentRotation = Quaternion.Euler(CamX, currentRotatonAngle, 0);
 		
 		myTransform.position = target.position;
-		vec3.x = 0;
-		vec3.y = -1* targetHeight;
-		vec3.z = 0;
+		heightOffset.x = 0;
+		heightOffset.y = -1* targetHeight;
+		heightOffset.z = 0;
 		// The camera ends startingDistance behind the target, along the damped yaw, and
 		// targetHeight above it.
-		myTransform.position -= currentRotation * Vector3.forward * startingDistance + vec3;
+		myTransform.position -= currentRotation * Vector3.forward * startingDistance + heightOffset;
 
 		Vector3 camTargetPos = target.position;
 		camTargetPos.y += targetHeight;

@@ -25,8 +25,8 @@ public class ArmR : MonoBehaviour {
 	public bool bSmall2 = true;
 	public bool bLarge;
 	public bool bMove;
-	float preTime;
-	float preTime2;
+	float fireStartTime;
+	float cycleStartTime;
 	
 	void InitArm(){
 		// Reset before scaling, since the static sizes would otherwise compound on every InitArm.
@@ -75,23 +75,23 @@ public class ArmR : MonoBehaviour {
 	}
 	public void ShootArms(){
 		if(bFirstLarge){
-			preTime = Time.time;
+			fireStartTime = Time.time;
 			bFirstLarge = false;
 		}
 		
 		// The first second of firing enlarges. After that, each 0.4 s cycle shrinks for 0.2 s,
 		// enlarges for 0.2 s, then restarts.
-		if(Time.time - preTime <= 1){
+		if(Time.time - fireStartTime <= 1){
 			EnlargeArms();
 		}else{
 			lsTime = 4f;
-			float t = Time.time - preTime2;
+			float t = Time.time - cycleStartTime;
 			if(t <= 0.2f){
 				SmallArms2();
 			}else if(t <= 0.4f){
 				EnlargeArms();
 			}else{
-				preTime2 = Time.time;
+				cycleStartTime = Time.time;
 			}
 		}
 		

@@ -156,12 +156,12 @@ public class GameManagerR
 	{
 		// Throws NullReferenceException when there is no PlayerPosition object or no child for the
 		// current map index.
-		GameObject gop=GameObject.FindGameObjectWithTag("PlayerPosition").transform.FindChild("PlayerPos"+GameR.mapManager.GetCurMapIndex()).gameObject;
+		GameObject spawnPoint=GameObject.FindGameObjectWithTag("PlayerPosition").transform.FindChild("PlayerPos"+GameR.mapManager.GetCurMapIndex()).gameObject;
 		
 		GameObject playerObj=GameObject.FindGameObjectWithTag("PlayerObj");
 		
-		playerObj.transform.position=gop.transform.position;
-		playerObj.transform.eulerAngles=gop.transform.eulerAngles;
+		playerObj.transform.position=spawnPoint.transform.position;
+		playerObj.transform.eulerAngles=spawnPoint.transform.eulerAngles;
 	}
 	
 	public void SetbGameOver(bool bOver)

@@ -14,12 +14,12 @@ public class MoveR : MonoBehaviour {
 
 	private PlayerRManager playerRManager;
 
-	private float yBtn=300;
+	private float yLeftJoyStick=300;
 
 	private float preDragTime = 0;
 	
-	private float xSS=0;
-	private float xS=0;
+	private float baseTurnScale=0;
+	private float turnScale=0;
 	
 	private Vector3 rotateVec3 = new Vector3();
 
@@ -120,12 +120,12 @@ public class MoveR : MonoBehaviour {
 
 		xLeftJoyStick *= AdjustGui.xScale;
 		
-		// Reference width is 800, so on a 1600-pixel-wide screen xS is 0.5 and a drag of one pixel
-		// turns half as far.
-		xSS=xS = 800f/Screen.width;
+		// Reference width is 800, so on a 1600-pixel-wide screen turnScale is 0.5 and a drag of one
+		// pixel turns half as far.
+		baseTurnScale=turnScale = 800f/Screen.width;
 		xBJ *= AdjustGui.xScale;
 		// Zone height scales from a 480 reference, so 300 becomes 600 on a 960-pixel-tall screen.
-		yBtn *= Screen.height/480f;
+		yLeftJoyStick *= Screen.height/480f;
 	}
 
 	void Update () {
@@ -139,7 +139,7 @@ public class MoveR : MonoBehaviour {
 				Vector2 m_pos = Input.mousePosition;
 				// A click outside the zone returns before arm.UpdateArm, so the arm is not updated
 				// that frame.
-				if(m_pos.x > GamePlayR.move.xLeftJoyStick || m_pos.y > yBtn || CameraSliderClick.bClickCameraSlider){
+				if(m_pos.x > GamePlayR.move.xLeftJoyStick || m_pos.y > yLeftJoyStick || CameraSliderClick.bClickCameraSlider){
 					return ;
 				}
 				Rect temp=joyStickBg.pixelInset;
@@ -165,7 +165,7 @@ public class MoveR : MonoBehaviour {
 			for (int i=0;i<Input.touchCount;i++) {
 				Touch touch = Input.GetTouch(i);
 				if(touch.position.x<=GamePlayR.move.xLeftJoyStick)
-					if (touch.position.y <= yBtn && !CameraSliderClick.bClickCameraSlider) {
+					if (touch.position.y <= yLeftJoyStick && !CameraSliderClick.bClickCameraSlider) {
 							if (touch.phase == TouchPhase.Began) {
 								Rect temp=joyStickBg.pixelInset;
 								Vector2 m_pos=Input.GetTouch(i).position;
@@ -215,7 +215,7 @@ public class MoveR : MonoBehaviour {
 			arm.bSmall = false;
         }
 
-        float intervalReturnValue = gesture.ElapsedTime - preDragTime;
+        float dragInterval = gesture.ElapsedTime - preDragTime;
         preDragTime = gesture.ElapsedTime;
         
 		float ydelta = 0, xdelta = 0;
@@ -223,14 +223,14 @@ public class MoveR : MonoBehaviour {
 		ydelta = gesture.DeltaMove.y * 1;
 		xdelta = gesture.DeltaMove.x * 1;
 			
-		// fov times 0.0167 is about fov/60, so at width 800, fov 60 and sensitivity 1, xS is about
-		// 1 and each pixel turns about one degree.
-		xS = xSS * Camera.mainCamera.fov * 0.0167f  * GameR.sensitivityValue;
+		// fov times 0.0167 is about fov/60, so at width 800, fov 60 and sensitivity 1, turnScale is
+		// about 1 and each pixel turns about one degree.
+		turnScale = baseTurnScale * Camera.mainCamera.fov * 0.0167f  * GameR.sensitivityValue;
 		
 		// Dragging up lowers camXAngle. It is not clamped here.
-		camXAngle -=ydelta * xS;
+		camXAngle -=ydelta * turnScale;
 	
-		float rotateSpeed=xdelta * xS;
+		float rotateSpeed=xdelta * turnScale;
 		Transform playerTran = player.playerController.transform;
 		rotateVec3 = playerTran.eulerAngles;
 		// Clears roll before the yaw turn, so the turn stays about the player's upright axis.

@@ -6,23 +6,23 @@ public class NumericalZombieModeManager {
 		// Level is capped at 20, and only there is ±20% random spread added. At level 10 a zombie
 		// gets 330 and a boss 1100; a level 20 zombie gets 528 to 792.
 		if(level >= 20) level = 20;
-		float rewardValue = 0;
+		float hp = 0;
 		switch(zmb){
 		case ZMB.Zombie:
-			rewardValue = 30 * (level + 0.1f * level);
+			hp = 30 * (level + 0.1f * level);
 			break;
 		case ZMB.MediumBoss:
-			rewardValue = 30 * (level + 0.1f * level);
+			hp = 30 * (level + 0.1f * level);
 			break;
 		case ZMB.Boss:
-			rewardValue = 100 * (level + 0.1f * level);
+			hp = 100 * (level + 0.1f * level);
 			break;
 		}
 		if(level >= 20){
-			rewardValue = Random.Range(0.8f * rewardValue, 1.2f * rewardValue);
+			hp = Random.Range(0.8f * hp, 1.2f * hp);
 		}
 		
-		return rewardValue;
+		return hp;
 	}
 	
 	public static int rewardCoins(int hitedCount){
@@ -47,20 +47,20 @@ public class NumericalZombieModeManager {
 	}
 	
 	public static float getAtk(int level, ZMB zmb){
-		float rewardValue = 0;
+		float atk = 0;
 		switch(zmb){
 		case ZMB.Zombie:
 			// At level 10 a zombie gets 18; a medium boss or boss gets 36.
-			rewardValue = 3 * (level + 0.2f * level) / 2;
+			atk = 3 * (level + 0.2f * level) / 2;
 			break;
 		case ZMB.MediumBoss:
-			rewardValue = 6 * (level + 0.2f * level) / 2;
+			atk = 6 * (level + 0.2f * level) / 2;
 			break;
 		case ZMB.Boss:
-			rewardValue = 6 * (level + 0.2f * level) / 2;
+			atk = 6 * (level + 0.2f * level) / 2;
 			break;
 		}
-		return rewardValue;
+		return atk;
 	}
 	
 	public static int getEnemyCountUnBoss(int level){
@@ -68,15 +68,13 @@ public class NumericalZombieModeManager {
 		// Level 20 wraps to 0, and C# integer division makes (-1)/3 = 0, so it gets 3. Level 7
 		// gives 9.
 		level = level % 20;
-		int count= (((int)((level - 1) / 3)) * 3) + 3;
-		return count;
+		return (((level - 1) / 3) * 3) + 3;
 	}
 
 	public static int getEnemyCountMediumBoss(int level){
 		if(level <= 2) return 1;
 		level = level % 20;
-		int count= (((int)((level-1) / 3)) * 3) + 3;
-		return count;
+		return (((level-1) / 3) * 3) + 3;
 	}
 	
 	public static int getEnemyCountBoss(int level){
@@ -91,7 +89,7 @@ public class NumericalZombieModeManager {
 	
 	public static int needCoinsUpgrade(int plevel){
 		// Player level 3 costs (5 + 18 + 50) * 50 = 3650.
-		return (int)(5 + plevel * 6 + 50) * 50;
+		return (5 + plevel * 6 + 50) * 50;
 	}
 	
 	public static float getHitRate(){
@@ -118,18 +116,15 @@ public class NumericalZombieModeManager {
 	
 	public static int getZombieType(int level, int tCount){
 		// Cycles prefabs by level. Level 4 with 3 prefabs returns 0.
-		int index = (level - 1) % tCount;
-		return index;
+		return (level - 1) % tCount;
 	}
 	
 	public static int getMediumBoss(int level, int tCount){
-		int index = (level - 1) % tCount;
-		return index;
+		return (level - 1) % tCount;
 	}
 	
 	public static int getBoss(int level, int tCount){
-		int index = (level - 1) % tCount;
-		return index;
+		return (level - 1) % tCount;
 	}
 	
 	public static int getTimeLimit(int zombiecount){

@@ -27,9 +27,9 @@ public class PlayUI : MonoBehaviour
     public UISprite gSS;
     public UISprite eggSS;
 
-    float timeS;
-    float timeS2;
-    float timeS3;
+    float ammoBlinkTime;
+    float decoyBlinkTime;
+    float medicalBlinkTime;
     float switchWTime;
 
     public GameObject egg;
@@ -63,8 +63,8 @@ public class PlayUI : MonoBehaviour
     /// Cached reciprocal of eggCoolTime (1/60 ≈ 0.017), used as a multiplier in Update. ShowPlay
     /// recomputes it from the decoy's power.
     /// </summary>
-    float eggCoolTime2 = 0.017f;
-    float gCoolTime2 = 0.1f;
+    float invEggCoolTime = 0.017f;
+    float invGCoolTime = 0.1f;
 
 
     int curTjWeapon = 0;
@@ -124,7 +124,7 @@ public class PlayUI : MonoBehaviour
         {
             if(!eggCool.gameObject.active)
               eggCool.gameObject.SetActiveRecursively(true);
-            eggCool.fillAmount = 1 - (Time.time - eggStartCoolTime) * eggCoolTime2;
+            eggCool.fillAmount = 1 - (Time.time - eggStartCoolTime) * invEggCoolTime;
         }
         else if(eggCool.gameObject.active)
         {
@@ -141,16 +141,16 @@ public class PlayUI : MonoBehaviour
     {
         if (count <= 0)
         {
-            if (Time.time - timeS3 > 0.5f)
+            if (Time.time - medicalBlinkTime > 0.5f)
             {
-                timeS3 = Time.time;
+                medicalBlinkTime = Time.time;
                 if (ss.color == Color.white)
                     ss.color = Color.red;
                 else
                     ss.color = Color.white;
             }
         }
-        else if (timeS3 != 0)
+        else if (medicalBlinkTime != 0)
             ss.color = Color.white;
     }
 
@@ -162,16 +162,16 @@ public class PlayUI : MonoBehaviour
     {
         if (count <= 0)
         {
-            if (Time.time - timeS2 > 0.5f)
+            if (Time.time - decoyBlinkTime > 0.5f)
             {
-                timeS2 = Time.time;
+                decoyBlinkTime = Time.time;
                 if (ss.color == Color.white)
                     ss.color = Color.red;
                 else
                     ss.color = Color.white;
             }
         }
-        else if (timeS2 != 0)
+        else if (decoyBlinkTime != 0)
             ss.color = Color.white;
     }
     /// <summary>
@@ -182,16 +182,16 @@ public class PlayUI : MonoBehaviour
     {
         if (count <= 0)
         {
-            if (Time.time - timeS > 0.5f)
+            if (Time.time - ammoBlinkTime > 0.5f)
             {
-                timeS = Time.time;
+                ammoBlinkTime = Time.time;
                 if (ss.color == Color.white)
                     ss.color = Color.red;
                 else
                     ss.color = Color.white;
             }
         }
-        else if (timeS != 0)
+        else if (ammoBlinkTime != 0)
             ss.color = Color.white;
     }
 
@@ -438,11 +438,11 @@ public class PlayUI : MonoBehaviour
             }
             else
             {
-                PropR curR = GameR.propManager.getCurSelectedGrenades();
-                int count = Shop.Buy(5,curR.getPrice());
+                PropR curProp = GameR.propManager.getCurSelectedGrenades();
+                int count = Shop.Buy(5,curProp.getPrice());
                 if(count != 0)
                 {
-                    curR.setCount(curR.getCount()+count, false);
+                    curProp.setCount(curProp.getCount()+count, false);
 
                     updatePlayData();
                 }
@@ -575,8 +575,8 @@ public class PlayUI : MonoBehaviour
             // reciprocals infinite.
             eggCoolTime = GameR.propManager.getDecoy().getPower();
             gCoolTime = GameR.propManager.getCurSelectedGrenades().getPower();
-            eggCoolTime2 = 1 / eggCoolTime;
-            gCoolTime2 = 1 / gCoolTime;
+            invEggCoolTime = 1 / eggCoolTime;
+            invGCoolTime = 1 / gCoolTime;
             // The decoy cooldown indicator appears only in Zombie mode.
             if(GameR.modeManager.curMode == GameMode.ZombieMode)
                 eggCool.transform.parent.gameObject.SetActive(true);
@@ -616,10 +616,10 @@ public class PlayUI : MonoBehaviour
 
     IEnumerator  ShowTime()
     {
-        // Starting at 1 lets the loop run at least once. In modes without a time limit ilt stays
-        // 1, so the loop runs until the state leaves gameplay.
-        int ilt = 1;
-        while(ilt >= 0)
+        // Starting at 1 lets the loop run at least once. In modes without a time limit secondsLeft
+        // stays 1, so the loop runs until the state leaves gameplay.
+        int secondsLeft = 1;
+        while(secondsLeft >= 0)
         {
             if(GameR.gameState != GameState.GAMEPLAY)
             {
@@ -631,9 +631,9 @@ public class PlayUI : MonoBehaviour
                 case GameMode.BreakBomb:
                     // The cast truncates toward zero. For example, 59.7 s remaining displays as
                     // 59.
-                    ilt = (int)(BreakBombModeManager.timeLimit - (Time.time - BreakBombModeManager.playTime));
-                    leftTime.text = string.Empty + ilt;
-                    if(ilt <= 0)
+                    secondsLeft = (int)(BreakBombModeManager.timeLimit - (Time.time - BreakBombModeManager.playTime));
+                    leftTime.text = string.Empty + secondsLeft;
+                    if(secondsLeft <= 0)
                     {
                         GameR.gameManager.bGameOver = true;
                         GameR.gameManager.bWin = false;
@@ -641,9 +641,9 @@ public class PlayUI : MonoBehaviour
                     }
                     break;
                 case GameMode.HostageRescue:
-                    ilt = (int)(HostageRescueModeManager.timeLimit - (Time.time - HostageRescueModeManager.playTime));
-                    leftTime.text = string.Empty + ilt;
-                    if(ilt <= 0)
+                    secondsLeft = (int)(HostageRescueModeManager.timeLimit - (Time.time - HostageRescueModeManager.playTime));
+                    leftTime.text = string.Empty + secondsLeft;
+                    if(secondsLeft <= 0)
                     {
                         GameR.gameManager.bGameOver = true;
                         GameR.gameManager.bWin = false;
@@ -651,9 +651,9 @@ public class PlayUI : MonoBehaviour
                     }
                     break;
                 case GameMode.ZombieMode:
-                    ilt = (int)(ZombieQModeManager.timeLimit - (Time.time - ZombieQModeManager.playTime));
-                    leftTime.text = string.Empty + ilt;
-                    if(ilt <= 0)
+                    secondsLeft = (int)(ZombieQModeManager.timeLimit - (Time.time - ZombieQModeManager.playTime));
+                    leftTime.text = string.Empty + secondsLeft;
+                    if(secondsLeft <= 0)
                     {
                         GameR.gameManager.bGameOver = true;
                         GameR.gameManager.bWin = false;

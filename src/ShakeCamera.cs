@@ -46,14 +46,14 @@ public class ShakeCamera : MonoBehaviour {
 		// Velocity starts at zero on every call, so each frame moves the pivot a fixed share
 		// toward a 3-degree pitch. The target is taken within 180 degrees of each angle, so a
 		// kick to 359 eases on to 363 (3) and does not sweep back through 180.
-		Vector3 accVec = Vector3.zero;
+		Vector3 velocity = Vector3.zero;
 		targetVec = Vector3.zero;
 		targetVec.x = 3;
 		Vector3 curVec = transform.localEulerAngles;
 		targetVec = curVec + new Vector3(Mathf.DeltaAngle(curVec.x, targetVec.x), Mathf.DeltaAngle(curVec.y, targetVec.y), Mathf.DeltaAngle(curVec.z, targetVec.z));
 		transform.localEulerAngles = Vector3.SmoothDamp(transform.localEulerAngles, 
 														targetVec, 
-														ref accVec, 
+														ref velocity, 
 														0.1f, 
 														Mathf.Infinity, 
 														Time.deltaTime);
@@ -66,12 +66,12 @@ public class ShakeCamera : MonoBehaviour {
 	/// </summary>
 	void LateUpdate() {
 		if (PlayerRManager.player.blood <= 0) {
-						Vector3 accVec = Vector3.zero;
+						Vector3 velocity = Vector3.zero;
 						Vector3 targetVec = ARPGFollowCameraController.arpgfcc.gameObject.transform.eulerAngles;
 						targetVec.z=90;
 						ARPGFollowCameraController.arpgfcc.gameObject.transform.eulerAngles = Vector3.SmoothDamp (ARPGFollowCameraController.arpgfcc.gameObject.transform.eulerAngles, 
 				                                                          targetVec, 
-				                                                          ref accVec, 
+				                                                          ref velocity, 
 				                                                          0.05f, 
 				                                                          Mathf.Infinity, 
 				                                                          Time.deltaTime * 1);

@@ -126,9 +126,9 @@ public class StoreFps1 : MonoBehaviour {
 					if(count < bombModeLevel) {
 						count = bombModeLevel;
 					}
-					int hosgagemodelevel = GameR.modeManager.getHostageRescueModeLevel(i);
-					if(count < hosgagemodelevel) {
-						count = hosgagemodelevel;
+					int hostageModeLevel = GameR.modeManager.getHostageRescueModeLevel(i);
+					if(count < hostageModeLevel) {
+						count = hostageModeLevel;
 					}
 				}
 				
@@ -291,9 +291,9 @@ public class StoreFps1 : MonoBehaviour {
 		case "Upgrade":
 			int uValue;
 			if(int.TryParse(input.text, out uValue) && uValue > 0) {
-				int needCoins = Shop.Buy(uValue, 1);
-				if(needCoins > 0) {
-					PlayerRManager.player.setDefense(PlayerRManager.player.defense + needCoins);
+				int bought = Shop.Buy(uValue, 1);
+				if(bought > 0) {
+					PlayerRManager.player.setDefense(PlayerRManager.player.defense + bought);
 					ShowSetting();
 				}
 			}
@@ -437,20 +437,20 @@ public class StoreFps1 : MonoBehaviour {
 		for (int i = 0; i < wpList.Length; i++) {
 			wp = GameR.weaponManager.GetWeapon(i);
 			
-			UILabel name = wpList [i].FindChild ("Name").GetComponent<UILabel>();
-			name.text = wp.name;
+			UILabel nameLabel = wpList [i].FindChild ("Name").GetComponent<UILabel>();
+			nameLabel.text = wp.name;
 			
-			Transform price = wpList [i].FindChild ("Price");
-			UILabel priceValue = price.FindChild ("Price").GetComponent<UILabel>();
+			Transform priceGroup = wpList [i].FindChild ("Price");
+			UILabel priceValue = priceGroup.FindChild ("Price").GetComponent<UILabel>();
 			if (wp.active) {
 				
-				price.gameObject.SetActive (false);
+				priceGroup.gameObject.SetActive (false);
 				
 				
 			} else {
 				
 				priceValue.text = "" + wp.price;
-				price.gameObject.SetActive (true);
+				priceGroup.gameObject.SetActive (true);
 				
 			}
 			
@@ -804,7 +804,7 @@ public class StoreFps1 : MonoBehaviour {
 	
 	public void ShowAiAndECount() {
 		eCount.text = "" + GangsterQModeManager.eCount;
-		eAiSlider.value = (float)(GangsterQModeManager.ai / 100.0f);
+		eAiSlider.value = GangsterQModeManager.ai / 100.0f;
 	}
 	
 	public void AiSliderChange() {

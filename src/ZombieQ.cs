@@ -243,9 +243,9 @@ public class ZombieQ : RoleImp {
 			return ;
 		}
 		
-		bool bd = TowardTarget(Egg.eggTran);
+		bool bFacing = TowardTarget(Egg.eggTran);
 		if(NearTarget(Egg.eggTran)){
-			if(bd){
+			if(bFacing){
 				if (beginAttackTime == 0)
 					beginAttackTime = Time.time;
 				

@@ -3,7 +3,7 @@ using UnityEngine;
 public class ZombieQAnim : MonoBehaviour {
 	
 	AnimationState shoot;
-	string preAimName=string.Empty;
+	string preAnimName=string.Empty;
 	float shootTime;
 	bool bHited;
 	ZombieQ zombieQ;
@@ -42,7 +42,7 @@ public class ZombieQAnim : MonoBehaviour {
 			) {
 					// Damage and attack sound fire once per attack clip, only when the clip
 					// changes or the last one has finished.
-					if (!animName.Equals(preAimName) || !animation.isPlaying) {
+					if (!animName.Equals(preAnimName) || !animation.isPlaying) {
 						if (zombieQ.roleState==RoleState.Fighting) {
 							zombieQ.ApplyDamagePlayer();
 						}
@@ -55,13 +55,13 @@ public class ZombieQAnim : MonoBehaviour {
 						zbSound.ZombieAttackSound();
 						fTime = Time.time;					
 					}
-			} else if (!animName.Equals(preAimName) || !animation.isPlaying) {
+			} else if (!animName.Equals(preAnimName) || !animation.isPlaying) {
 				Debug.Log(gameObject.name + ", " + animName);
 				// Non-attack clips loop until another name is requested.
 				animation[animName].wrapMode=WrapMode.Loop; 
 				animation.CrossFade(animName);
 			}
 		}
-		preAimName = animName;
+		preAnimName = animName;
 	}
 }

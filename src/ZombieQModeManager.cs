@@ -133,29 +133,28 @@ public class ZombieQModeManager : MonoBehaviour {
 		// Caps the wave at the zombies still owed. With 9 zombies, 7 killed and a roll of 4, only
 		// 2 spawn.
 		int left = zombiesCount - killedCount;
-		int t = zCountOneWave;
 		int genCount;
-		if(t <= left){
+		if(zCountOneWave <= left){
 			genCount = zCountOneWave;
 		}else{
 			genCount = left;
 		}
 	
 		// Every zombie in the level uses the same prefab, chosen by cycling on the level number.
-		int curSelect = NumericalZombieModeManager.getZombieType(curSelectLevel, zombies1.Length);
+		int zombieIndex = NumericalZombieModeManager.getZombieType(curSelectLevel, zombies1.Length);
 		for (int i = 0; i < genCount; i++)
 		{	
-			Transform gClone = Instantiate(zombies1[curSelect],gPoint[Random.Range(0, gPoint.Length)].position,Quaternion.identity) as Transform;
-			ZombieQ gangster = gClone.GetComponent<ZombieQ>();
+			Transform gClone = Instantiate(zombies1[zombieIndex],gPoint[Random.Range(0, gPoint.Length)].position,Quaternion.identity) as Transform;
+			ZombieQ zombie = gClone.GetComponent<ZombieQ>();
 			
-			gangster.SetRoarTime(7, 15);
-			gangster.SetPlayerTag("Player");
-			gangster.SetTowardTag("TowardTo");
-			gangster.SetZType(ZType.Zombie1);
-			gangster.SetZmb(ZMB.Zombie);
-			NumericalFactory.EquipZombieNumerical(gangster);
-			gangster.ChangeRoleState(RoleState.FindingPlayer);
-			zombiesList.Add(gangster);
+			zombie.SetRoarTime(7, 15);
+			zombie.SetPlayerTag("Player");
+			zombie.SetTowardTag("TowardTo");
+			zombie.SetZType(ZType.Zombie1);
+			zombie.SetZmb(ZMB.Zombie);
+			NumericalFactory.EquipZombieNumerical(zombie);
+			zombie.ChangeRoleState(RoleState.FindingPlayer);
+			zombiesList.Add(zombie);
 		}
 		int count = 1;
 		// Only reached when no regular zombies remain. left now counts zombies and medium bosses
@@ -163,27 +162,26 @@ public class ZombieQModeManager : MonoBehaviour {
 		if(genCount <= 0){
 			zCountOneWave = NumericalZombieModeManager.getZombieCount(curWave, ZMB.MediumBoss, curSelectLevel);
 			left = zombiesCount + mediumBossCount - killedCount;
-			t = zCountOneWave;
-			if(t <= left){
+			if(zCountOneWave <= left){
 				count = zCountOneWave;
 			}else{
 				count = left;
 			}
 	
-			int curSelect2 = NumericalZombieModeManager.getMediumBoss(curSelectLevel, zombies2.Length);
+			int mediumBossIndex = NumericalZombieModeManager.getMediumBoss(curSelectLevel, zombies2.Length);
 			for (int i = 0; i < count; i++)
 			{	
-				Transform gClone = Instantiate(zombies2[curSelect2],gPoint[Random.Range(0, gPoint.Length)].position,Quaternion.identity) as Transform;
-				ZombieQ gangster = gClone.GetComponent<ZombieQ>();
+				Transform gClone = Instantiate(zombies2[mediumBossIndex],gPoint[Random.Range(0, gPoint.Length)].position,Quaternion.identity) as Transform;
+				ZombieQ zombie = gClone.GetComponent<ZombieQ>();
 				
-				gangster.SetRoarTime(7, 15);
-				gangster.SetPlayerTag("Player");
-				gangster.SetTowardTag("TowardTo");
-				gangster.SetZType(ZType.Zombie2);
-				gangster.SetZmb(ZMB.MediumBoss);
-				NumericalFactory.EquipZombieNumerical(gangster);
-				gangster.ChangeRoleState(RoleState.FindingPlayer);
-				zombiesList.Add(gangster);
+				zombie.SetRoarTime(7, 15);
+				zombie.SetPlayerTag("Player");
+				zombie.SetTowardTag("TowardTo");
+				zombie.SetZType(ZType.Zombie2);
+				zombie.SetZmb(ZMB.MediumBoss);
+				NumericalFactory.EquipZombieNumerical(zombie);
+				zombie.ChangeRoleState(RoleState.FindingPlayer);
+				zombiesList.Add(zombie);
 			}
 			int bCount = 0;
 			// Boss waves start only after the medium bosses are used up as well.
@@ -191,46 +189,44 @@ public class ZombieQModeManager : MonoBehaviour {
 				QDT.qdt.ShowWarning();
 				zCountOneWave = NumericalZombieModeManager.getZombieCount(curWave, ZMB.Boss, curSelectLevel);
 				left = zombiesCount + mediumBossCount + bossCount - killedCount;
-				t = zCountOneWave;
-				if(t <= left){
+				if(zCountOneWave <= left){
 					bCount = zCountOneWave;
 				}else{
 					bCount = left;
 				}
 		
-				int curSelect3 = NumericalZombieModeManager.getBoss(curSelectLevel, bosss.Length);
+				int bossIndex = NumericalZombieModeManager.getBoss(curSelectLevel, bosss.Length);
 				for (int i = 0; i < bCount; i++)
 				{	
-					Transform gClone = Instantiate(bosss[curSelect3],gPoint[Random.Range(0, gPoint.Length)].position,Quaternion.identity) as Transform;
-					ZombieQ gangster = gClone.GetComponent<ZombieQ>();
+					Transform gClone = Instantiate(bosss[bossIndex],gPoint[Random.Range(0, gPoint.Length)].position,Quaternion.identity) as Transform;
+					ZombieQ zombie = gClone.GetComponent<ZombieQ>();
 					
 					// Bosses get a shorter roar range than the other groups.
-					gangster.SetRoarTime(1, 4);
-					gangster.SetPlayerTag("Player");
-					gangster.SetTowardTag("TowardTo");
-					gangster.SetZType(ZType.Boss);
-					gangster.SetZmb(ZMB.Boss);
-					NumericalFactory.EquipZombieNumerical(gangster);
-					gangster.SetReachTargetDistance(2.5f);
-					gangster.ChangeRoleState(RoleState.FindingPlayer);
-					zombiesList.Add(gangster);
+					zombie.SetRoarTime(1, 4);
+					zombie.SetPlayerTag("Player");
+					zombie.SetTowardTag("TowardTo");
+					zombie.SetZType(ZType.Boss);
+					zombie.SetZmb(ZMB.Boss);
+					NumericalFactory.EquipZombieNumerical(zombie);
+					zombie.SetReachTargetDistance(2.5f);
+					zombie.ChangeRoleState(RoleState.FindingPlayer);
+					zombiesList.Add(zombie);
 				}
 			}
 		}
 	}
 	
-	private void ddd(){
+	private void CreateOneBoss(){
 		GameObject genPoint = GameObject.FindGameObjectWithTag("GenerateGangstersPoints");
 		Transform[] gPoint = genPoint.transform.FindChild("Map"+GameR.mapManager.GetCurMapIndex()).FindChild("FreePoint").GetComponentsInChildren<Transform>();
 		
 		Transform gClone = Instantiate(bosss[0],gPoint[Random.Range(0, gPoint.Length)].position,Quaternion.identity) as Transform;
 		ZombieQ zombieQ = gClone.GetComponent<ZombieQ>();
-		ZType zType = ZType.Boss;
 				
 		zombieQ.SetRoarTime(1, 4);
 		zombieQ.SetPlayerTag("Player");
 		zombieQ.SetTowardTag("TowardTo");
-		zombieQ.SetZType(zType);
+		zombieQ.SetZType(ZType.Boss);
 		zombieQ.SetZmb(ZMB.Boss);
 		zombieQ.SetReachTargetDistance(2.5f);
 		if(Random.Range(0,2) == 0) zombieQ.ChangeRoleState(RoleState.FindingPlayer);
