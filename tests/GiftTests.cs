@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 19 and 20: gifts through billing, and coins from outside.
+/// Gifts through billing, and coins from outside.
 /// </summary>
 public class GiftTests
 {
@@ -21,7 +21,7 @@ public class GiftTests
 	}
 
 	[Fact]
-	public void Job19_GiftIsShownClosedAskedUnpaidThenGrantedWhenATestSetsBillingPaid()
+	public void GiftIsShownClosedAskedUnpaidThenGrantedWhenATestSetsBillingPaid()
 	{
 		Behind.Menu();
 		PlayerR p = PlayerRManager.player;
@@ -54,7 +54,7 @@ public class GiftTests
 	}
 
 	[Fact]
-	public void Job19_NewPlayerGiftGrantedInTheMapSceneSwitchesToTheGivenGun()
+	public void NewPlayerGiftGrantedInTheMapSceneSwitchesToTheGivenGun()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode);
 		PlayerR p = PlayerRManager.player;
@@ -71,7 +71,7 @@ public class GiftTests
 	}
 
 	[Fact]
-	public void Job20_AddCoinsFromAndroidRefreshesTheStoreOrTheHudAndBadTextAddsNothing()
+	public void AddCoinsFromAndroidRefreshesTheStoreOrTheHudAndBadTextAddsNothing()
 	{
 		Behind.Menu();
 		PlayerR p = PlayerRManager.player;

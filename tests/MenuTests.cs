@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The menu scene's jobs (3-8, 21 and the menu half of 9), each through its buttons.
+/// The menu scene's screens, each through its buttons.
 /// </summary>
 public class MenuTests
 {
@@ -21,7 +21,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job3_WeaponsScreen()
+	public void WeaponsScreen()
 	{
 		Behind.Menu();
 		Click("weaponBtn");
@@ -68,7 +68,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job4_ShopAndFreeCoins()
+	public void ShopAndFreeCoins()
 	{
 		Behind.Menu();
 		Click("ShopBtn");
@@ -91,7 +91,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job5_Settings()
+	public void Settings()
 	{
 		Behind.Menu();
 		Click("SettingBtn");
@@ -131,7 +131,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job6_Maps()
+	public void Maps()
 	{
 		Behind.Menu();
 		Click("LevelBtn");
@@ -169,7 +169,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job7_ModesAndLevels()
+	public void ModesAndLevels()
 	{
 		Behind.Menu();
 		GameR.modeManager.setBombBreakModeLevel(0, 3);
@@ -217,7 +217,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job8_RankGooglePlayDownload()
+	public void RankGooglePlayDownload()
 	{
 		Behind.Menu();
 		GameR.modeManager.setBombBreakModeLevel(1, 4);
@@ -254,7 +254,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job9_PlayToMapScene()
+	public void PlayToMapScene()
 	{
 		Behind.Menu();
 		Click("LevelBtn");
@@ -279,7 +279,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job21_BoughtModeStaysBought()
+	public void BoughtModeStaysBought()
 	{
 		Behind.Menu();
 		Assert.Equal(20000, GameR.modeManager.getModePrice(GameMode.KnifeMode));

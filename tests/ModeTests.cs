@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 10-14: a round of each mode played in the map scene by the player's own fire (the
+/// A round of each mode played in the map scene by the player's own fire (the
 /// enemy is put on the crosshair's ray, as if the player had turned to it) and presses, then the
 /// rules the modes rest on.
 /// </summary>
@@ -80,7 +80,7 @@ public class ModeTests
 	}
 
 	[Fact]
-	public void Job10_ZombieRoundWavesChaseHitAndDieThenLevelAndStarsShowOnTheGrid()
+	public void ZombieRoundWavesChaseHitAndDieThenLevelAndStarsShowOnTheGrid()
 	{
 		Behind.Round(1, GameMode.ZombieMode);
 		// Level 1: one zombie, then one medium boss.
@@ -122,7 +122,7 @@ public class ModeTests
 	}
 
 	[Fact]
-	public void Job11_CompetitiveSniperAndKnifeGangstersFightBackAndAreAllKilledStatsSaved()
+	public void CompetitiveSniperAndKnifeGangstersFightBackAndAreAllKilledStatsSaved()
 	{
 		GameMode[] modes = { GameMode.CompetitiveMode, GameMode.SniperMode, GameMode.KnifeMode };
 		foreach (GameMode mode in modes)
@@ -163,7 +163,7 @@ public class ModeTests
 	}
 
 	[Fact]
-	public void Job12_BreakBombGangstersAndABombStandingAtItDefusesItAndWins()
+	public void BreakBombGangstersAndABombStandingAtItDefusesItAndWins()
 	{
 		Behind.Round(1, GameMode.BreakBomb);
 		Assert.Equal(4, Roles("Gangsters").Count);
@@ -203,7 +203,7 @@ public class ModeTests
 	}
 
 	[Fact]
-	public void Job13_HostageRescueGangstersAndHostagesEachRescueCountsAllRescuedWins()
+	public void HostageRescueGangstersAndHostagesEachRescueCountsAllRescuedWins()
 	{
 		Behind.Round(1, GameMode.HostageRescue, delegate { HostageRescueModeManager.curSelectLevel = 2; });
 		// Level 2: three gangsters and two hostages, 60 s.
@@ -228,7 +228,7 @@ public class ModeTests
 	}
 
 	[Fact]
-	public void Job14_EliteWavesOfGangstersAndZombiesUntilThePlayerFallsBestKillsSaved()
+	public void EliteWavesOfGangstersAndZombiesUntilThePlayerFallsBestKillsSaved()
 	{
 		M.setCurMode(GameMode.EliteMode);
 		Behind.Round(1, GameMode.EliteMode);

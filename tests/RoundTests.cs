@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 9, 15, 16, 17, 18 and 22: a round in the map scene, driven by its frames and presses.
+/// A round in the map scene, driven by its frames and presses.
 /// </summary>
 public class RoundTests
 {
@@ -60,7 +60,7 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void Job9_MapSceneLoadStartsTheRound()
+	public void MapSceneLoadStartsTheRound()
 	{
 		Behind.Round(2, GameMode.CompetitiveMode);
 		Assert.Equal(GameState.GAMEPLAY, GameR.gameState);
@@ -95,7 +95,7 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void Job15_FireHitsReloadsAndSaysNoBullets()
+	public void FireHitsReloadsAndSaysNoBullets()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode);
 		Engine.Run(20);
@@ -143,7 +143,7 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void Job15_MedkitDecoyGrenadeAndClips()
+	public void MedkitDecoyGrenadeAndClips()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode);
 		PropManagerR props = GameR.propManager;
@@ -202,7 +202,7 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void Job15_MoveTurnJumpSwitchSightAndPanels()
+	public void MoveTurnJumpSwitchSightAndPanels()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode);
 		Transform pl = M.transform;
@@ -273,7 +273,7 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void Job16_CrosshairSpreadsMovingOrFiringAndClosesAtRest()
+	public void CrosshairSpreadsMovingOrFiringAndClosesAtRest()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode);
 		GUITexture up = GameObject.Find("ArmUp").GetComponent<GUITexture>();
@@ -295,7 +295,7 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void Job17_CamerasTrailZoomKickAndRoll()
+	public void CamerasTrailZoomKickAndRoll()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode);
 		Engine.Run(5);
@@ -338,7 +338,7 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void Job18_PlayerAndGunAnimation()
+	public void PlayerAndGunAnimation()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode);
 		Assert.True(State(0, "Base Layer.Idle"));
@@ -388,7 +388,7 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void Job18_ShotgunFiresAgainOnceItsShotHasPlayedHeldOnceEachShootWalkingAtItsInterval()
+	public void ShotgunFiresAgainOnceItsShotHasPlayedHeldOnceEachShootWalkingAtItsInterval()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode, delegate
 		{
@@ -419,7 +419,7 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void Job22_PauseAndResultScreens()
+	public void PauseAndResultScreens()
 	{
 		Behind.Round(1, GameMode.CompetitiveMode);
 		Behind.Click("Pause");

@@ -2,12 +2,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 and 2: the start and the player's profile.
+/// The start and the player's profile.
 /// </summary>
 public class StartTests
 {
 	[Fact]
-	public void Job1_MenuLoadAsksTheCheckWhichIsRefusedSoNoManagerIsMade()
+	public void MenuLoadAsksTheCheckWhichIsRefusedSoNoManagerIsMade()
 	{
 		Behind.NewProcess(true);
 		Engine.Rethrow = false;
@@ -24,7 +24,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void Job1_BehindTheCheckSavedSensitivityAndSmoothSpeedAreReadAtTheNextStart()
+	public void BehindTheCheckSavedSensitivityAndSmoothSpeedAreReadAtTheNextStart()
 	{
 		Behind.Menu();
 		GameR.SetSensitivityValue(0.9f);
@@ -38,7 +38,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void Job2_ProfileSavedByTheSettersIsReadBackByANewStart()
+	public void ProfileSavedByTheSettersIsReadBackByANewStart()
 	{
 		Behind.Start(true);
 		PlayerR p = PlayerRManager.player;
